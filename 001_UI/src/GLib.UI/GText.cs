@@ -1,0 +1,636 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Collections.Generic;
+
+namespace GLib.UI
+{
+    public class GText : GControl
+    {
+        #region Constants
+        protected const int m_scrollButtonSize = 25;
+        #endregion
+
+        #region Fields
+        protected string m_text;
+        protected string[] m_multiLineText;
+        protected string m_singleLineText;
+        protected Font m_font;
+        GContentAlignment m_textAlignment;
+        protected bool m_multiLine;
+        protected bool m_truncate;
+        protected bool m_isTruncated;
+        protected bool m_autoSize = false;
+        protected int m_padding;
+        protected Rectangle[] m_textRectangle;
+        protected bool m_scrollActive;
+        protected int m_index;
+        protected bool m_scrollBars = true;
+        protected Rectangle m_scrollUpRectangle = new Rectangle();
+        protected Rectangle m_scrollDownRectangle = new Rectangle();
+        Timer m_scrollDownTimer;
+        Timer m_scrollUpTimer;
+        #endregion
+
+        #region Constructors
+        public GText()
+        {
+            m_font = new Font(FontFamily.GenericSerif, 12.0f, FontStyle.Regular);
+            m_textAlignment = GContentAlignment.TopLeft;
+            this.m_text = "";
+            m_scrollUpRectangle.Width = m_scrollButtonSize;
+            m_scrollUpRectangle.Height = m_scrollButtonSize;
+            m_scrollDownRectangle.Width = m_scrollButtonSize;
+            m_scrollDownRectangle.Height = m_scrollButtonSize;
+            InitializeTimers();
+        }
+        public GText(string text)
+        {
+            m_font = new Font(FontFamily.GenericSerif, 12.0f, FontStyle.Regular);
+            m_textAlignment = GContentAlignment.TopLeft;
+            this.m_text = text;
+            m_scrollUpRectangle.Width = m_scrollButtonSize;
+            m_scrollUpRectangle.Height = m_scrollButtonSize;
+            m_scrollDownRectangle.Width = m_scrollButtonSize;
+            m_scrollDownRectangle.Height = m_scrollButtonSize;
+            InitializeTimers();
+        }
+        public GText(string text, int Width, int Height)
+        {
+            m_font = new Font(FontFamily.GenericSerif, 12.0f, FontStyle.Regular);
+            m_textAlignment = GContentAlignment.TopLeft;
+            this.m_text = text;
+            this.Width = Width;
+            this.Height = Height;
+            m_scrollUpRectangle.Width = m_scrollButtonSize;
+            m_scrollUpRectangle.Height = m_scrollButtonSize;
+            m_scrollDownRectangle.Width = m_scrollButtonSize;
+            m_scrollDownRectangle.Height = m_scrollButtonSize;
+            InitializeTimers();
+
+        }
+        private void InitializeTimers()
+        {
+            this.m_scrollDownTimer = new Timer();
+            this.m_scrollDownTimer.Tick += new EventHandler(ScrollDownTimer_Tick);
+            this.m_scrollDownTimer.Enabled = false;
+            this.m_scrollDownTimer.Interval = 500;
+            this.m_scrollUpTimer = new Timer();
+            this.m_scrollUpTimer.Tick += new EventHandler(ScrollUpTimer_Tick);
+            this.m_scrollUpTimer.Enabled = false;
+            this.m_scrollUpTimer.Interval = 500;
+        }
+        #endregion
+
+        #region Methods
+        void UpdateComponent()
+        {
+            if (m_multiLine)
+            {
+                List<string> tempLines = new List<string>();
+                foreach (string Line in m_text.Split('\n'))
+                {
+                    string[] Words = Line.Split(' ');
+                    string TempWord = "";
+                    for (int i = 0; i < Words.Length; i++)
+                    {
+                        string stringToAdd = (TempWord.Length == 0) ? Words[i] : " " + Words[i];
+                        if (Master == null) { break; }
+                        Graphics Graph = Graphics.FromImage(Master.Image);
+                        SizeF WordSize = Graph.MeasureString(TempWord + stringToAdd, this.m_font);
+                        int WidthRequired = (m_scrollBars) ? this.Width - GText.m_scrollButtonSize - 10 : this.Width;
+                        if (WordSize.Width > WidthRequired)
+                        {
+                            tempLines.Add(TempWord);
+                            TempWord = Words[i];
+                        }
+                        else if (i == Words.Length - 1)
+                        {
+                            TempWord += stringToAdd;
+                            tempLines.Add(TempWord);
+                            TempWord = "";
+                        }
+                        else
+                        {
+                            TempWord += stringToAdd;
+                        }
+                    }
+                    if (TempWord.Length > 0) { tempLines.Add(TempWord); }
+                }
+                m_multiLineText = tempLines.ToArray();
+            }
+            else
+            {
+                if (m_text != null)
+                {
+                    m_text = m_text.Replace("\n", "");
+                }
+                if (Master != null)
+                {
+                    if (m_autoSize )
+                    {
+                        Graphics g = Graphics.FromImage(Master.Image);
+                        SizeF size = g.MeasureString(m_text, m_font);
+                        Width = (int)size.Width + m_padding;
+                        Height = (int)size.Height + m_padding;
+                        
+                    }
+                }
+                if (m_truncate)
+                {
+                    m_isTruncated = TruncateText(m_text, out m_singleLineText);
+                }
+                else
+                {
+                    m_isTruncated = false;
+                    m_singleLineText = m_text;
+                }
+            }
+
+        }
+        protected virtual void PaintSingleLine(Graphics graph)
+        {
+            int X = 0, Y = 0;
+            m_textRectangle = new Rectangle[1];
+            m_textRectangle[0] = new Rectangle();
+            m_textRectangle[0].Width = (int)(graph.MeasureString(m_text, m_font).Width);
+            m_textRectangle[0].Height = (int)(graph.MeasureString("A", m_font).Height);
+            switch (m_textAlignment)
+            {
+                case GContentAlignment.BottomCenter:
+                    X = (m_paintArea.Width - m_textRectangle[0].Width) / 2;
+                    Y = m_paintArea.Height - m_textRectangle[0].Height;
+                    break;
+                case GContentAlignment.BottomLeft:
+                    X = m_padding;
+                    Y = m_paintArea.Height - m_textRectangle[0].Height;
+                    break;
+                case GContentAlignment.BottomRight:
+                    X = m_paintArea.Width - m_textRectangle[0].Width - m_padding;
+                    Y = m_paintArea.Height - m_textRectangle[0].Height;
+                    break;
+                case GContentAlignment.MiddleCenter:
+                    X = (m_paintArea.Width - m_textRectangle[0].Width) / 2;
+                    Y = (m_paintArea.Height - m_textRectangle[0].Height) / 2;
+                    break;
+                case GContentAlignment.MiddleLeft:
+                    X = m_padding;
+                    Y = (m_paintArea.Height - m_textRectangle[0].Height) / 2;
+                    break;
+                case GContentAlignment.MiddleRight:
+                    X = (m_paintArea.Width - m_textRectangle[0].Width) - m_padding;
+                    Y = (m_paintArea.Height - m_textRectangle[0].Height) / 2;
+                    break;
+                case GContentAlignment.TopCenter:
+                    X = (m_paintArea.Width - m_textRectangle[0].Width) / 2;
+                    Y = 0;
+                    break;
+                case GContentAlignment.TopLeft:
+                    X = m_padding;
+                    Y = 0;
+                    break;
+                case GContentAlignment.TopRight:
+                    X = m_paintArea.Width - m_textRectangle[0].Width - m_padding;
+                    Y = 0;
+                    break;
+            }
+            m_textRectangle[0].X = m_paintArea.X + X;
+            m_textRectangle[0].Y = m_paintArea.Y + Y;
+            graph.DrawString(m_singleLineText, m_font, new SolidBrush(this.ForeColor), m_textRectangle[0].X, m_textRectangle[0].Y);
+        }
+        protected virtual void PaintMultiLine(Graphics graph)
+        {
+            if (m_multiLineText == null) { return; }
+            m_textRectangle = new Rectangle[m_multiLineText.Length];
+            switch (m_textAlignment)
+            {
+                case GContentAlignment.BottomLeft:
+                case GContentAlignment.TopLeft:
+                    int X = m_padding;
+                    int Y1 = 0;
+                    int i = 0;
+                    for (int i2 = m_index; i2 < m_multiLineText.Length; i2++)
+                    {
+                        string Text = m_multiLineText[i2];
+                        m_textRectangle[i].Width = (int)(graph.MeasureString(Text, m_font).Width);
+                        m_textRectangle[i].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[i].X = m_paintArea.X + X;
+                        m_textRectangle[i].Y = m_paintArea.Y + Y1;
+                        if (m_paintArea.Bottom > m_textRectangle[i].Bottom)
+                        {
+                            graph.DrawString(Text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + X, m_paintArea.Y + Y1);
+                            Y1 += m_textRectangle[i].Height;
+                        }
+                        i++;
+                    }
+                    break;
+
+                case GContentAlignment.MiddleLeft:
+                    int total;
+                    total = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                    int x = m_padding;
+                    int y2 = (Height - total) / 2;
+                    int z = 0;
+                    foreach (string text in m_multiLineText)
+                    {
+                        m_textRectangle[z].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[z].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[z].X = m_paintArea.X + x;
+                        m_textRectangle[z].Y = m_paintArea.Y + y2;
+                        if (m_paintArea.Bottom > m_textRectangle[z].Bottom)
+                        {
+                            graph.DrawString(text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + x, m_paintArea.Y + y2);
+                            y2 += m_textRectangle[z].Height;
+                        }
+                        z++;
+                    }
+                    break;
+
+                case GContentAlignment.BottomCenter:
+                case GContentAlignment.TopCenter:
+                    int X1 = m_padding;
+                    int Y2 = 0;
+                    int i3 = 0;
+                    foreach (string Text in m_multiLineText)
+                    {
+                        X1 = (m_paintArea.Width - (int)(graph.MeasureString(Text, m_font).Width)) / 2;
+                        m_textRectangle[i3].Width = (int)(graph.MeasureString(Text, m_font).Width);
+                        m_textRectangle[i3].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[i3].X = m_paintArea.X + X1;
+                        m_textRectangle[i3].Y = m_paintArea.Y + Y2;
+                        if (m_paintArea.Bottom > m_textRectangle[i3].Bottom)
+                        {
+                            graph.DrawString(Text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + X1, m_paintArea.Y + Y2);
+                            Y2 += m_textRectangle[i3].Height;
+                        }
+                        i3++;
+                    }
+                    break;
+                case GContentAlignment.MiddleCenter:
+                    int total1;
+                    total1 = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                    int x1 = m_padding;
+                    int y = (Height - total1) / 2;
+                    int z2 = 0;
+                    foreach (string text in m_multiLineText)
+                    {
+                        x1 = (m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width)) / 2;
+                        m_textRectangle[z2].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[z2].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[z2].X = m_paintArea.X + x1;
+                        m_textRectangle[z2].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[z2].Bottom)
+                        {
+                            graph.DrawString(text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + x1, m_paintArea.Y + y);
+                            y += m_textRectangle[z2].Height;
+                        }
+                        z2++;
+                    }
+                    break;
+                case GContentAlignment.BottomRight:
+                case GContentAlignment.TopRight:
+                    int X2 = m_padding;
+                    int Y3 = 0;
+                    int i4 = 0;
+                    foreach (string Text in m_multiLineText)
+                    {
+                        X2 = m_paintArea.Width - (int)(graph.MeasureString(Text, m_font).Width) - m_padding;
+                        m_textRectangle[i4].Width = (int)(graph.MeasureString(Text, m_font).Width);
+                        m_textRectangle[i4].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[i4].X = m_paintArea.X + X2;
+                        m_textRectangle[i4].Y = m_paintArea.Y + Y3;
+                        if (m_paintArea.Bottom > m_textRectangle[i4].Bottom)
+                        {
+                            graph.DrawString(Text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + X2, m_paintArea.Y + Y3);
+                            Y3 += m_textRectangle[i4].Height;
+                        }
+                        i4++;
+                    }
+                    break;
+
+                case GContentAlignment.MiddleRight:
+                    int total2;
+                    total2 = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                    int x3 = m_padding;
+                    int y3 = (Height - total2) / 2;
+                    int z3 = 0;
+                    foreach (string text in m_multiLineText)
+                    {
+                        x3 = m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width) - m_padding;
+                        m_textRectangle[z3].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[z3].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[z3].X = m_paintArea.X + x3;
+                        m_textRectangle[z3].Y = m_paintArea.Y + y3;
+                        if (m_paintArea.Bottom > m_textRectangle[z3].Bottom)
+                        {
+                            graph.DrawString(text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + x3, m_paintArea.Y + y3);
+                            y3 += m_textRectangle[z3].Height;
+                        }
+                        z3++;
+                    }
+                    break;
+            }
+        }
+        protected virtual void PaintScrollUp(Graphics g)
+        {
+            Point[] m_poly = new Point[] {
+                new Point(m_scrollUpRectangle.X + m_scrollUpRectangle.Height / 2, m_scrollUpRectangle.Y),
+                new Point(m_scrollUpRectangle.Right - (int)(m_scrollUpRectangle.Width * 0.1), m_scrollUpRectangle.Bottom),
+                new Point(m_scrollUpRectangle.X + m_scrollUpRectangle.Height / 2, m_scrollUpRectangle.Bottom - (int)(m_scrollUpRectangle.Height * 0.2)),
+                new Point(m_scrollUpRectangle.Left + (int)(m_scrollUpRectangle.Width * 0.1), m_scrollUpRectangle.Bottom)
+            };
+            g.FillPolygon(new SolidBrush(this.ForeColor), m_poly);
+
+        }
+        protected virtual void PaintScrollDown(Graphics g)
+        {
+            Point[] m_poly = new Point[] {
+                new Point(m_scrollDownRectangle.Left + (int)(m_scrollDownRectangle.Width*0.1), m_scrollDownRectangle.Top),
+                new Point(m_scrollDownRectangle.Left + m_scrollDownRectangle.Width/2 ,m_scrollDownRectangle.Top + (int)(m_scrollDownRectangle.Height*0.2)),
+                new Point(m_scrollDownRectangle.Right - (int)(m_scrollDownRectangle.Width*0.1), m_scrollDownRectangle.Top),
+                new Point(m_scrollDownRectangle.Left + m_scrollDownRectangle.Width/2 ,m_scrollDownRectangle.Bottom)
+            };
+            g.FillPolygon(new SolidBrush(this.ForeColor), m_poly);
+        }
+        public virtual void ScrollUp()
+        {
+            m_index = 0;
+        }
+        public virtual void ScrollDown()
+        {
+            if (m_multiLineText != null)
+            {
+                int i = m_multiLineText.Length - this.CalcNumOfLines();
+                m_index = (i < 0) ? 0 : i;
+            }
+        }
+        protected int CalcNumOfLines()
+        {
+            if (Master == null) { return 1; }
+            SizeF Size = Graphics.FromImage(Master.Image).MeasureString("A", this.Font);
+            return (Height / (int)Size.Height);
+        }
+        private bool TruncateText(string text, out string result)
+        {
+            if (Master == null) {
+                result = text;
+                return false;
+            }
+            Graphics graphics = Graphics.FromImage(Master.Image);
+            char[] seperator = { ' ' };
+            string[] splittedtext;
+            string final = "";
+            splittedtext = this.Text.Split(seperator);
+            foreach (string piece in splittedtext)
+            {
+                string sumstring = final + piece + " ...";
+                SizeF sumsize = graphics.MeasureString(sumstring, Font);
+                if (sumsize.Width > this.Width)
+                {
+                    if (final == "")
+                    {
+                        foreach (char tempchar in piece)
+                        {
+                            string tempstring = final + tempchar + " ...";
+                            sumsize = graphics.MeasureString(tempstring, Font);
+                            if (sumsize.Width > this.Width)
+                            {
+                                result = final + " ...";
+                                return true;
+                            }
+                            else
+                            {
+                                final = final + tempchar;
+                            }
+                        }
+                    }
+                    result = final + " ... ";
+                    return true;
+                }
+                else
+                {
+                    if (final == "")
+                    {
+                        final = piece;
+                    }
+                    else
+                    {
+                        final = final + " " + piece;
+                    }
+                }
+            }
+            result = final;
+            return false;
+        }
+        #region Events and Eventhandlers
+        #region ScrollTimer eventhandlers
+
+        void ScrollDownTimer_Tick(object sender, EventArgs e)
+        {
+            if (m_index < m_multiLineText.Length - CalcNumOfLines())
+            {
+                m_index++;
+                Invalidate();
+                this.m_scrollDownTimer.Interval = 100;
+                this.m_scrollDownTimer.Enabled = true;
+            }
+            else
+            {
+                this.m_scrollDownTimer.Interval = 500;
+                this.m_scrollDownTimer.Enabled = false;
+            }
+        }
+        void ScrollUpTimer_Tick(object sender, EventArgs e)
+        {
+            if (m_index > 0)
+            {
+                m_index--;
+                Invalidate();
+                this.m_scrollUpTimer.Interval = 100;
+                this.m_scrollUpTimer.Enabled = true;
+            }
+            else
+            {
+                this.m_scrollUpTimer.Interval = 500;
+                this.m_scrollUpTimer.Enabled = false;
+            }
+        }
+
+        #endregion
+        public override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Visible)
+            {
+                if (!m_multiLine)
+                {
+                    PaintSingleLine(e.Graphics);
+                }
+                else
+                {
+                    SizeF Size = e.Graphics.MeasureString("A", this.Font);
+                    if (this.m_scrollBars && this.Height < (this.m_multiLineText.Length * Size.Height))
+                    {
+                        m_scrollActive = true;
+                        m_scrollUpRectangle.X = Right - (m_scrollUpRectangle.Width + 5);
+                        m_scrollUpRectangle.Y = Top;
+                        m_scrollDownRectangle.X = Right - (m_scrollDownRectangle.Width + 5);
+                        m_scrollDownRectangle.Y = Bottom - m_scrollDownRectangle.Height;
+                        PaintScrollUp(e.Graphics);
+                        PaintScrollDown(e.Graphics);
+                    }
+                    else
+                    {
+                        m_scrollActive = false;
+                        m_index = 0;
+                    }
+                    PaintMultiLine(e.Graphics);
+                }
+            }
+        }
+        public override void OnSizeChanged(EventArgs e)
+        {
+            UpdateComponent();
+            base.OnSizeChanged(e);
+        }
+        public override void OnMasterChanged(EventArgs e)
+        {
+            UpdateComponent();
+            base.OnMasterChanged(e);
+        }
+        public override void OnClick(MouseEventArgs e)
+        {
+            if (m_scrollActive)
+            {
+                if (m_scrollUpRectangle.Contains(new Point(e.X, e.Y)))
+                {
+                    if (m_index > 0) { m_index--; }
+                }
+                else if (m_scrollDownRectangle.Contains(new Point(e.X, e.Y)))
+                {
+                    if (m_index < m_multiLineText.Length - CalcNumOfLines()) { m_index++; }
+                }
+            }
+            base.OnClick(e);
+        }
+        public override void OnMouseDown(MouseEventArgs e)
+        {
+            if (m_scrollActive)
+            {
+                if (m_scrollUpRectangle.Contains(new Point(e.X, e.Y)))
+                {
+                    this.m_scrollUpTimer.Interval = 500;
+                    this.m_scrollUpTimer.Enabled = true;
+                }
+                else if (m_scrollDownRectangle.Contains(new Point(e.X, e.Y)))
+                {
+                    this.m_scrollDownTimer.Interval = 500;
+                    this.m_scrollDownTimer.Enabled = true;
+                }
+            }
+            base.OnMouseDown(e);
+        }
+        public override void OnMouseUp(MouseEventArgs e)
+        {
+            if (m_scrollActive)
+            {
+                if (m_scrollUpRectangle.Contains(new Point(e.X, e.Y)))
+                {
+                    if (m_index > 0) { m_index--; }
+                }
+                else if (m_scrollDownRectangle.Contains(new Point(e.X, e.Y)))
+                {
+                    if (m_index < m_multiLineText.Length - CalcNumOfLines()) { m_index++; }
+                }
+            }
+            m_scrollDownTimer.Enabled = false;
+            m_scrollDownTimer.Interval = 500;
+            m_scrollUpTimer.Enabled = false;
+            m_scrollUpTimer.Interval = 500;
+            base.OnMouseUp(e);
+        }
+
+        public event EventHandler TextChanged;
+        protected virtual void OnTextChanged(EventArgs e)
+        {
+            UpdateComponent();
+            if (TextChanged != null)
+            {
+                TextChanged(this, e);
+            }
+        }
+        public event EventHandler TruncateChanged;
+        protected virtual void OnTruncateChanged(EventArgs e)
+        {
+            UpdateComponent();
+            if (TruncateChanged != null)
+            {
+                TruncateChanged(this, e);
+            }
+        }
+        public event EventHandler FontChanged;
+        protected virtual void OnFontChanged(EventArgs e)
+        {
+            UpdateComponent();
+            if (FontChanged != null)
+            {
+                FontChanged(this, e);
+            }
+        }
+        #endregion
+        #endregion
+
+        #region Properties
+        // Text handling
+        public string Text
+        {
+            get { return m_text; }
+            set { m_text = value; OnTextChanged(new EventArgs()); }
+        }
+        // Font handling
+        public Font Font
+        {
+            get { return m_font; }
+            set
+            {
+                m_font = value;
+                OnFontChanged(new EventArgs());
+            }
+        }
+        public GContentAlignment TextAlignment
+        {
+            get { return m_textAlignment; }
+            set { m_textAlignment = value; }
+        }
+        public bool MultiLine
+        {
+            get { return m_multiLine; }
+            set { m_multiLine = value; OnTextChanged(new EventArgs()); }
+        }
+        public bool Truncate
+        {
+            get { return m_truncate; }
+            set { m_truncate = value; OnTruncateChanged(new EventArgs()); }
+        }
+        public bool IsTruncated
+        {
+            get { return m_isTruncated; }
+        }
+        public bool AutoSize
+        {
+            get { return m_autoSize; }
+            set { m_autoSize = value; }
+        }
+        public int Padding
+        {
+            get { return m_padding; }
+            set { m_padding = value; }
+        }
+        public bool ScrollBars
+        {
+            get { return m_scrollBars; }
+            set { m_scrollBars = value; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Drawing;
+using System.Reflection;
+
+namespace GLib.Util
+{
+    public class GPictureDb
+    {
+        #region Attributes
+
+        private Dictionary<string, Dictionary<Enum, Image>> m_db;
+        private string m_path;
+        private List<Enum> m_states;
+        #endregion Attributes
+
+        #region Contructors
+        public GPictureDb(Enum enumuration, string path)
+        {
+            m_db = new Dictionary<string, Dictionary<Enum, Image>>();
+
+            m_states = new List<Enum>();
+            foreach (FieldInfo fieldInfo in enumuration.GetType().GetFields(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Static))
+            {
+                m_states.Add((Enum)fieldInfo.GetValue(enumuration));
+            }
+
+            m_path = path;
+
+            LoadPictures();
+        }
+        #endregion Contructors
+
+        #region Methods
+        public Image GetImage(string key, Enum enumuration)
+        {
+            try { return m_db[key.ToLower()][enumuration]; }
+            catch{}
+            return null;
+        }
+
+        private void LoadPictures()
+        {
+            string[] files = Directory.GetFiles(m_path);
+            foreach (string fileName in files)
+            {
+                string name = Path.GetFileName(fileName);
+                string[] parts = name.Split(new char[] { '_', '.' });
+                if (parts.Count() == 3)
+                {
+                    foreach (Enum enumuration in m_states)
+                    {
+                        if (parts[1].ToLower() == enumuration.ToString().ToLower())
+                        {
+                            try
+                            {
+                                Dictionary<Enum, Image> value = m_db[parts[0].ToLower()];
+                                value.Add(enumuration, new Bitmap(fileName));
+                                break;
+                            }
+                            catch
+                            {
+                                Dictionary<Enum, Image> value = new Dictionary<Enum, Image>();
+                                value.Add(enumuration, new Bitmap(fileName));
+
+                                m_db.Add(parts[0].ToLower(), value);
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        #endregion Methods
+    }
+}

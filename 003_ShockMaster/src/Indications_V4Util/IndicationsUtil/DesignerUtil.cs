@@ -1,0 +1,35 @@
+using System;
+using System.Reflection;
+
+namespace Indications_V4Util
+{
+    // The DesignerUtil class, for both .Net runtime and the Designer.
+    public class DesignerUtil
+    {
+        public static bool IsDesignTime()
+        {
+            Assembly objInA = typeof(System.Int32).Assembly;
+            if (objInA != null)
+            {
+                if (objInA.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public static bool IsRunTime()
+        {
+            Assembly objInA = typeof(System.Int32).Assembly;
+            if (objInA != null)
+            {
+                if (objInA.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}

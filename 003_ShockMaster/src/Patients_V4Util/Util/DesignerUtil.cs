@@ -1,0 +1,29 @@
+using System;
+
+namespace Patients_V4Util
+{
+    public class DesignerUtil
+    {
+        public static Boolean IsDesignTime()
+        {
+            System.Reflection.Assembly ola = typeof(int).Assembly;
+            if (ola!=null &&
+                  ola.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public static Boolean IsRunTime()
+        {
+            System.Reflection.Assembly olm = typeof(int).Assembly;
+            if (olm != null &&
+                  olm.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace Indications_V5Util
+{
+	public class DesignerUtil
+	{
+		public static bool IsDesignTime()
+		{
+			System.Reflection.Assembly SystemAssemlby=typeof(int).Assembly;
+			if(SystemAssemlby!=null)
+			{
+				if(SystemAssemlby.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+		
+		public static bool IsRunTime()
+		{
+			System.Reflection.Assembly SystemAssemlby=typeof(int).Assembly;
+			if(SystemAssemlby!=null)
+			{
+				if(SystemAssemlby.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+		public DesignerUtil()
+		{
+		}
+	}
+}
