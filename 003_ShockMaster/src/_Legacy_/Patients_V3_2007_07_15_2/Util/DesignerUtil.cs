@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using GLib.UI.DataGridViewer;
 
 namespace Patients_V3Util
 {
