@@ -97,6 +97,16 @@ namespace GLib.Util
 
 			return AverageTime;
 		}		
+
+		/// <summary>
+		/// Stops the chronometer and forgets the recorded laps.
+		/// </summary>
+		public void Clear()
+		{
+			Reset();
+			m_laps.Clear();
+			m_numOfRecords		= 0;
+		}
 	
 		#endregion
 		#endregion
