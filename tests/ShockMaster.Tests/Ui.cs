@@ -36,6 +36,9 @@ namespace ShockMaster.Tests
 
         public static void Down(FenrobexBox box, Point p)
         {
+            // The pointer moves there first, as a finger does.
+            Cursor.Position = box.PointToScreen(p);
+            Application.DoEvents();
             Paint(box);
             Invoke(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
         }
@@ -43,7 +46,6 @@ namespace ShockMaster.Tests
         public static void Up(FenrobexBox box, Point p)
         {
             Invoke(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Cursor.Position = box.PointToScreen(p);
             Invoke(box, "OnClick", EventArgs.Empty);
         }
 
