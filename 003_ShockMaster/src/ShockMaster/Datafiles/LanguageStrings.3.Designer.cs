@@ -6,9 +6,6 @@ namespace ShockMaster.Datafiles {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("LanguageStrings")]
     public partial class LanguageStrings : global::System.Data.DataSet {
         /// <summary>
         ///Represents strongly named DataRow class.
