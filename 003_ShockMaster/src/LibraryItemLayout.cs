@@ -2,12 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GLib;
-using GLib.DAL;
-using GLib.Files;
-using GLib.ImageHandling;
 using GLib.UI;
 using GLib.UI.Layout;
-using GLib.Xml;
 
 namespace ShockMaster.Screens.Library
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Bitmaps;
+using static ShockMaster.Bitmaps;
 using GLib.UI;
 using GLib.UI.Layout;
 using ShockMaster.Datafiles;
@@ -550,7 +550,7 @@ namespace ShockMaster.Screens.Library
                 sequence.Pressure = (double)sequenceRows[i].Pressure_Default / 10;
                 sequence.Shocks = (uint)sequenceRows[i].Shocks_Default;
                 sequence.Frequency = (double)sequenceRows[i].Frequency_Default / 10;
-                sequence.Applicator =  (Applicator)sequenceRows[i].Applicator1;
+                sequence.Applicator =  (uint)sequenceRows[i].Applicator1;
 
                 MainScreen.LibraryEditScreen.Sequences.Add(sequence);
             }

@@ -2,8 +2,6 @@ using System.Drawing;
 
 using GLib.UI;
 using GLib.UI.Layout;
-using GLib.Plugins.GLibTouchButton;
-using ShockMaster.Data.Models;
 using ShockMaster.Screens.Controls;
 using ShockMaster.Screens.Menu;
 using ShockMaster.Screens.Library;

@@ -193,7 +193,7 @@ namespace ShockMaster.Screens.Body
 
 		protected override void OnNavBarClicked(Navbar.Button button)
 		{
-            if (button == Navbar.Button.HomeButton)
+            if (button == Navbar.Button.Home)
             {
                 MainScreen.MenuScreen.Show();
                 Hide();

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using GLib.Auxiliaries;
 using GLib.UI;
 using GLib.UI.Layout;
-using GLib.Xml;
-using GLib.ImageHandling;
 
 using ShockMaster.Screens.Library;
 

@@ -2,7 +2,6 @@ namespace ShockMaster.Screens.Controls
 {
   using System;
   using System.Drawing;
-  using GLib;
   using GLib.UI;
   using GLib.UI.Layout;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using GLib.UI;
 using GLib.UI.Layout;
 using ShockMaster.Screens.Controls.ListItems;
-using ShockMaster.Datafiles.Patients;
+using static ShockMaster.Datafiles.Patients;
 using System.Drawing;
 
 namespace ShockMaster.Screens.Patients

@@ -2,10 +2,8 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using GLib.UI;
-using GLib.Vector;
 using ShockMaster.Datafiles;
-using ShockMaster.Datafiles.Patients;
-using ShockMaster.Datafiles.StringData;
+using static ShockMaster.Datafiles.Patients;
 
 
 namespace ShockMaster.Screens.Patients

@@ -497,6 +497,8 @@ namespace ShockMaster
                     }
                     Draining_Timer_Counter = 0;
                 }
+                if (Current_Active_Handpiece != Active_Handpiece.None && SequenceFinished != null)
+                    SequenceFinished(null, EventArgs.Empty);
                 Current_Active_Handpiece = Active_Handpiece.None;
             }
                 

@@ -6,7 +6,7 @@ using GLib.UI;
 
 using ShockMaster;
 using ShockMaster.Datafiles;
-using ShockMaster.Datafiles.Patients;
+using static ShockMaster.Datafiles.Patients;
 using ShockMaster.Screens;
 using ShockMaster.Screens.Controls;
 

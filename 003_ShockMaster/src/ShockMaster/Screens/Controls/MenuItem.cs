@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using ShockMaster;
 using GLib.UI;
 using GLib.UI.Layout;
-using GLib.UI.Peripheral;
-using GLib.UI.DataInput;
-using GLib.UI.DataGridViewer;
-using GLib.IO.XmlReader;
 using GLib.Util;
 
 namespace ShockMaster.Screens.Controls

@@ -9,9 +9,9 @@ using GLib.UI;
 using GLib.UI.Layout;
 
 using ShockMaster.Datafiles;
-using ShockMaster.Datafiles.LanguageStrings;
+using static ShockMaster.Datafiles.LanguageStrings;
 using ShockMaster.Screens.Controls;
-using ShockMaster.Screens.Controls.Navbar;
+using static ShockMaster.Screens.Controls.Navbar;
 using ShockMaster.Screens.Controls.ListItems;
 
 namespace ShockMaster.Screens.Settings

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using GLib.UI; using GLib.UI.Layout;
 using ShockMaster.Datafiles;
-using ShockMaster.Datafiles.Patients;
-using ShockMaster.Datafiles.Indications;
-using ShockMaster.Datafiles.TreatmentInfo;
+using static ShockMaster.Datafiles.Patients;
+using static ShockMaster.Datafiles.Indications;
+using static ShockMaster.Datafiles.TreatmentInfo;
 using ShockMaster.Screens.Controls;
 
 namespace ShockMaster.Screens.Treatment

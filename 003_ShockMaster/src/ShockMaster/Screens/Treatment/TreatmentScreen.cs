@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using GLib;
 using GLib.UI;
 using GLib.UI.Layout;
-using ShockMaster.Datafiles.Patients;
-using ShockMaster.Datafiles.Indications;
+using static ShockMaster.Datafiles.Patients;
+using static ShockMaster.Datafiles.Indications;
 
 namespace ShockMaster.Screens.Treatment
 {

@@ -5,8 +5,8 @@ using GLib.UI.Layout;
 using System.Drawing;
 using System.Windows.Forms;
 using ShockMaster.Datafiles;
-using ShockMaster.Datafiles.Indications;
-using ShockMaster.Datafiles.TreatmentInfo;
+using static ShockMaster.Datafiles.Indications;
+using static ShockMaster.Datafiles.TreatmentInfo;
 
 namespace ShockMaster.Screens.Library
 {

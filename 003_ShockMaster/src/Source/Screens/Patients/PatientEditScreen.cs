@@ -6,7 +6,7 @@ using GLib.UI;
 using GLib.UI.Layout;
 using GLib.UI.Keyboard;
 
-using ShockMaster.Datafiles.Patients;
+using static ShockMaster.Datafiles.Patients;
 
 namespace ShockMaster.Screens.Patients
 {

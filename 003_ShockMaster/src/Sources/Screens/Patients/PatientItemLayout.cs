@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GLib.UI.Layout;
 using GLib.UI;
-using GLib.UI.Event;
 namespace ShockMaster.Screens.Patients
 {
 	public class PatientItemLayout : GHLayout

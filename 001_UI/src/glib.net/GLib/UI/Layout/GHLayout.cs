@@ -6,7 +6,7 @@ namespace GLib.UI.Layout
 {
     /// <summary>
     /// Layout that stacks its children from left to right with their margins, centred vertically.
-    /// Its width grows with its children.
+    /// It grows to hold its children.
     /// </summary>
     public class GHLayout : GLayout
     {
@@ -15,9 +15,8 @@ namespace GLib.UI.Layout
         /// </summary>
         public override void Add(GControl control)
         {
-            Width += control.ClientArea.Width;
             base.Add(control);
-            PlaceControls();
+            FitControls();
         }
 
         /// <summary>
@@ -35,10 +34,19 @@ namespace GLib.UI.Layout
 
         protected override void OnControlSizeChanged(object sender, EventArgs e)
         {
+            FitControls();
+        }
+
+        /// <summary>
+        /// Grows to hold the children, then places them.
+        /// </summary>
+        private void FitControls()
+        {
             int width = 0;
             foreach (GControl control in m_controlList)
                 width += control.ClientArea.Width;
-            Width = width;
+            if (width > Width)
+                Width = width;
             PlaceControls();
         }
 

@@ -6,7 +6,7 @@ namespace GLib.UI.Layout
 {
     /// <summary>
     /// Layout that stacks its children from top to bottom with their margins, centred horizontally.
-    /// Its height grows with its children.
+    /// It grows to hold its children.
     /// </summary>
     public class GVLayout : GLayout
     {
@@ -15,9 +15,8 @@ namespace GLib.UI.Layout
         /// </summary>
         public override void Add(GControl control)
         {
-            Height += control.ClientArea.Height;
             base.Add(control);
-            PlaceControls();
+            FitControls();
         }
 
         /// <summary>
@@ -35,10 +34,19 @@ namespace GLib.UI.Layout
 
         protected override void OnControlSizeChanged(object sender, EventArgs e)
         {
+            FitControls();
+        }
+
+        /// <summary>
+        /// Grows to hold the children, then places them.
+        /// </summary>
+        private void FitControls()
+        {
             int height = 0;
             foreach (GControl control in m_controlList)
                 height += control.ClientArea.Height;
-            Height = height;
+            if (height > Height)
+                Height = height;
             PlaceControls();
         }
 

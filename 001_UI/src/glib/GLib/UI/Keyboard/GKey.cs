@@ -188,7 +188,7 @@ namespace GLib.UI.Keyboard
                     image = button.DisabledImage;
                 else if (down && button.ClickedImage != null)
                     image = button.ClickedImage;
-                g.DrawImage(image, X + (Width - image.Width) / 2, Y + (Height - image.Height) / 2, image.Width, image.Height);
+                g.DrawImage(image, m_paintArea);
             }
             else
             {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using GLib.UI;
 using GLib.UI.Layout;
 
-using ShockMaster.Datafiles.Indications;
+using static ShockMaster.Datafiles.Indications;
 
 namespace ShockMaster.Screens.Library
 {

@@ -2,11 +2,10 @@ using System;
 using System.Windows.Forms;
 
 using GLib;
-using GLib.Files;
 using GLib.UI;
 using GLib.UI.Layout;
 
-using ShockMaster.Datafiles.Patients;
+using static ShockMaster.Datafiles.Patients;
 using ShockMaster.Screens.Controls.ListItems;
 
 namespace ShockMaster.Screens.Patients

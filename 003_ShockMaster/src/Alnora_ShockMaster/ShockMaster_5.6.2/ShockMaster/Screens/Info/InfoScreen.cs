@@ -6,7 +6,7 @@ using GLib.UI;
 using GLib.UI.Layout;
 
 using ShockMaster.Datafiles;
-using ShockMaster.Datafiles.AnatomicalLib;
+using static ShockMaster.Datafiles.AnatomicalLib;
 using ShockMaster.Screens.Controls.ListItems;
 
 namespace ShockMaster.Screens.Info
