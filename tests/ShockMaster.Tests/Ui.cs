@@ -38,7 +38,7 @@ namespace ShockMaster.Tests
         {
             // The pointer moves there first, as a finger does.
             Cursor.Position = box.PointToScreen(p);
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             Paint(box);
             Invoke(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
         }
@@ -73,7 +73,7 @@ namespace ShockMaster.Tests
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < milliseconds)
             {
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
         }
