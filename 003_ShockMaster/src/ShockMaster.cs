@@ -256,11 +256,11 @@ namespace ShockMaster
             {
                 if (DataFile)
                 {
-                    BMP = new Bitmap(Path);
+                    BMP = new Bitmap(Path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 else
                 {
-                    BMP = new Bitmap(Globals.BitmapsDir + Path);
+                    BMP = new Bitmap((Globals.BitmapsDir + Path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
             }
             catch (Exception)
@@ -307,8 +307,8 @@ namespace ShockMaster
             {
                 try
                 {
-                    if (bmp) { bitmaps[i] = new Bitmap(Globals.BitmapsDir + Path + i.ToString() + ".bmp"); }
-                    else { bitmaps[i] = new Bitmap(Globals.BitmapsDir + Path + i.ToString() + ".jpg"); }
+                    if (bmp) { bitmaps[i] = new Bitmap((Globals.BitmapsDir + Path + i.ToString() + ".bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar)); }
+                    else { bitmaps[i] = new Bitmap((Globals.BitmapsDir + Path + i.ToString() + ".jpg").Replace('\\', System.IO.Path.DirectorySeparatorChar)); }
                 }
                 catch (Exception) { bitmaps[i] = new Bitmap(1, 1); BitmapLoadfailed = true; }
             }

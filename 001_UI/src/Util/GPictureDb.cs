@@ -57,13 +57,13 @@ namespace GLib.Util
                             try
                             {
                                 Dictionary<Enum, Image> value = m_db[parts[0].ToLower()];
-                                value.Add(enumuration, new Bitmap(fileName));
+                                value.Add(enumuration, new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar)));
                                 break;
                             }
                             catch
                             {
                                 Dictionary<Enum, Image> value = new Dictionary<Enum, Image>();
-                                value.Add(enumuration, new Bitmap(fileName));
+                                value.Add(enumuration, new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar)));
 
                                 m_db.Add(parts[0].ToLower(), value);
                                 break;

@@ -180,7 +180,7 @@ namespace ShockMaster
 
         public static bool PressureLimitReached = false;
 
-        public static string CurrentDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        public static string CurrentDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         public static string DatafilesDir = CurrentDir + "\\Datafiles\\";
         public static string BitmapsDir = CurrentDir + "\\Resources\\";

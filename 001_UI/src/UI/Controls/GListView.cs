@@ -128,6 +128,8 @@ namespace GLib.UI
 
 		public override void OnSizeChanged(EventArgs e)
 		{
+			foreach (GListViewItem item in m_items)
+				item.Control.Width = Width;
 			UpdateItems();
 			base.OnSizeChanged(e);
 		}

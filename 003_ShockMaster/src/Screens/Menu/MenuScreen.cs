@@ -34,6 +34,7 @@ namespace ShockMaster.Screens.Menu
             item.MarginRight = 40;
             item.Click += click;
             m_items.Add(item);
+            m_items.Height = Math.Max(m_items.Height, item.Height);
         }
 
         private void Patients_Click(object sender, MouseEventArgs e)
