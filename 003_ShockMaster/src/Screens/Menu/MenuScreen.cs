@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GLib.UI.Layout;
@@ -14,6 +15,7 @@ namespace ShockMaster.Screens.Menu
     public class MenuScreen : SubScreen
     {
         private GHLayout m_items;
+        private List<MenuItem> m_menuItems = new List<MenuItem>();
 
         public MenuScreen(MainScreen main)
             : base(main)
@@ -34,6 +36,7 @@ namespace ShockMaster.Screens.Menu
             item.MarginRight = 40;
             item.Click += click;
             m_items.Add(item);
+            m_menuItems.Add(item);
             m_items.Height = Math.Max(m_items.Height, item.Height);
         }
 
@@ -57,6 +60,8 @@ namespace ShockMaster.Screens.Menu
         public override void Show()
         {
             base.Show();
+            foreach (MenuItem item in m_menuItems)
+                item.State = false;
 
             m_navBar.HomeButton.Visible = false;
             m_navBar.SaveButton.Visible = false;

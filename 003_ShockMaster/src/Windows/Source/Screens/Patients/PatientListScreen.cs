@@ -93,15 +93,15 @@ namespace ShockMaster.Screens.Patients
             Patients.PatientRow restoredPatient = XmlData.XMLPatients.Patient.FindByID(new_ID);
             foreach (Patients.TreatmentRow treatment in patient.GetTreatmentRows())
             {
-                XmlData.XMLPatients.Treatment.AddTreatmentRow(restoredPatient, treatment.Name, treatment.Date, treatment.MusclePicPath, treatment.Vas, treatment.Free_Mode, treatment.LeftSide);
+                Patients.TreatmentRow restoredTreatment = XmlData.XMLPatients.Treatment.AddTreatmentRow(restoredPatient, treatment.Name, treatment.Date, treatment.MusclePicPath, treatment.Vas, treatment.Free_Mode, treatment.LeftSide);
 
                 foreach (Patients.SequenceRow sequence in treatment.GetSequenceRows())
                 {
-                    XmlData.XMLPatients.Sequence.AddSequenceRow(treatment, sequence.Name, sequence.Applicator1, sequence.Pressure, sequence.Shocks, sequence.Frequency, sequence.Finished, sequence.HpRestriction, sequence.Applicator2);
+                    Patients.SequenceRow restoredSequence = XmlData.XMLPatients.Sequence.AddSequenceRow(restoredTreatment, sequence.Name, sequence.Applicator1, sequence.Pressure, sequence.Shocks, sequence.Frequency, sequence.Finished, sequence.HpRestriction, sequence.Applicator2);
 
                     foreach (Patients.TreatmentPicRow treatmentPic in sequence.GetTreatmentPicRows())
                     {
-                        XmlData.XMLPatients.TreatmentPic.AddTreatmentPicRow(sequence, treatmentPic.TreatmentPicPath);
+                        XmlData.XMLPatients.TreatmentPic.AddTreatmentPicRow(restoredSequence, treatmentPic.TreatmentPicPath);
                     }
                 }
             }
