@@ -7,6 +7,14 @@ namespace ShockMaster.Tests
 {
     public class ControlTests
     {
+        public ControlTests()
+        {
+            // The fonts of the screens, as the start sets them.
+            Program.ResetData();
+            XmlData.Read_Parameter_File();
+            Globals.SetFontType();
+        }
+
         [Fact]
         public void UpDownStepsByItsStepWithinItsMinimumAndMaximum()
         {

@@ -35,7 +35,7 @@ namespace ShockMaster.Tests
 
         public void Dispose()
         {
-            form.Close();
+            form.CloseApplication();
         }
 
         void Start()

@@ -44,7 +44,7 @@ namespace ShockMaster.Tests
             Assert.True(main.InfoScreen.Visible);
             Ui.Click(box, 30, 25);
             Assert.True(main.MenuScreen.Visible);
-            form.Close();
+            form.CloseApplication();
         }
 
         [Fact]

@@ -12,6 +12,23 @@ namespace ShockMaster.Tests
     /// </summary>
     static class Ui
     {
+        static Exception s_eventException;
+
+        // An exception in an event handler fails the test that raised it, instead of closing every form.
+        static Ui()
+        {
+            System.Windows.Forms.Application.ThreadException += delegate(object s, System.Threading.ThreadExceptionEventArgs e) { s_eventException = e.Exception; };
+        }
+
+        static void DoEvents()
+        {
+            System.Windows.Forms.Application.DoEvents();
+            Exception exception = s_eventException;
+            s_eventException = null;
+            if (exception != null)
+                throw new Exception("event handler failed", exception);
+        }
+
         public static FenrobexBox NewBox()
         {
             Form form = new Form();
@@ -38,7 +55,7 @@ namespace ShockMaster.Tests
         {
             // The pointer moves there first, as a finger does.
             Cursor.Position = box.PointToScreen(p);
-            System.Windows.Forms.Application.DoEvents();
+            DoEvents();
             Paint(box);
             Invoke(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
         }
@@ -73,7 +90,7 @@ namespace ShockMaster.Tests
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < milliseconds)
             {
-                System.Windows.Forms.Application.DoEvents();
+                DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
         }

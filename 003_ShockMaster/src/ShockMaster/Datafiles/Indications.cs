@@ -1,3 +1,4 @@
+using System.Data;
 namespace ShockMaster.Datafiles
 {
     public partial class Indications
@@ -18,7 +19,7 @@ namespace ShockMaster.Datafiles
         /// </summary>
         public void Sort()
         {
-            int selectedID = (m_selectedIndication == null) ? -1 : m_selectedIndication.ID;
+            int selectedID = (m_selectedIndication == null || m_selectedIndication.RowState == DataRowState.Detached) ? -1 : m_selectedIndication.ID;
             DataSetSort.SortFirstTable(this, "Name");
             m_selectedIndication = (selectedID == -1) ? null : Indication.FindByID(selectedID);
         }

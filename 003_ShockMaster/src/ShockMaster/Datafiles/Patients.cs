@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 
 namespace ShockMaster.Datafiles
 {
@@ -20,7 +21,7 @@ namespace ShockMaster.Datafiles
         /// </summary>
         public void Sort()
         {
-            int selectedID = (m_selectedPatient == null) ? -1 : m_selectedPatient.ID;
+            int selectedID = (m_selectedPatient == null || m_selectedPatient.RowState == DataRowState.Detached) ? -1 : m_selectedPatient.ID;
             DataSetSort.SortFirstTable(this, "Last_Name, First_Name");
             m_selectedPatient = (selectedID == -1) ? null : Patient.FindByID(selectedID);
         }

@@ -304,19 +304,17 @@ namespace GLib.UI
         }
 
         /// <summary>
-        /// Sets both dimensions, then raises one size change.
+        /// Sets both dimensions, then raises one size change, even for the same size: a container lays its
+        /// children out again.
         /// </summary>
         public Size Size
         {
             get { return m_size; }
             set
             {
-                if (m_size != value)
-                {
-                    m_size = value;
-                    OnSizeChanged(EventArgs.Empty);
-                    Invalidate();
-                }
+                m_size = value;
+                OnSizeChanged(EventArgs.Empty);
+                Invalidate();
             }
         }
 
