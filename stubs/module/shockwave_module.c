@@ -139,7 +139,7 @@ static void count(long elapsedMs)
 static void frame(const unsigned char *tx, int fd)
 {
     unsigned char crc[2], rx[RX_LENGTH];
-    int flags, inputs, previousOutputs = outputs, previousCount = countEnable;
+    int flags, inputs, previousOutputs = outputs, previousCount = countEnable, previousPressure = setPressure;
 
     checksum((unsigned char *)tx, TX_LENGTH - 2, crc);
     if (tx[1] != 0x4F || tx[25] != 0x03 || memcmp(crc, tx + 26, 2) != 0) {
@@ -158,7 +158,7 @@ static void frame(const unsigned char *tx, int fd)
         shocks = 0;
         pendingShocks = 0;
     }
-    if (outputs != previousOutputs || countEnable != previousCount)
+    if (outputs != previousOutputs || countEnable != previousCount || (setPressure != previousPressure && (outputs & 0x02)))
         fprintf(stderr, "module: valve1 %d valve2 %d pump %d counting %d pressure %d.%d bar frequency %d.%d Hz set shocks %d, shocks %d\n",
                 outputs & 1, (outputs >> 2) & 1, (outputs >> 1) & 1, countEnable, setPressure / 10, setPressure % 10,
                 frequency / 10, frequency % 10, setShocks, shocks);
