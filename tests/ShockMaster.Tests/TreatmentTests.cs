@@ -37,6 +37,8 @@ namespace ShockMaster.Tests
                 Communication.RS232Port.Close();
             Communication.RS232Port = null;
             Communication.RS232CommunicationState = Communication.CommunicationState.Set_Parameters;
+            // A program starts with its triggers released; a decoded answer may have left one pressed.
+            ShockwaveModule.Inputs = 0;
             if (module != null)
                 module.Kill();
             Environment.CurrentDirectory = previousFolder;
