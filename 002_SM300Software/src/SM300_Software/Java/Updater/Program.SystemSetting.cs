@@ -1,0 +1,19 @@
+namespace Updater
+{
+    using System.Runtime.InteropServices;
+
+    public partial class Program
+    {
+        public enum SystemSetting
+        {
+            SYSTEM_MACHINETYPE
+        }
+
+        /// <summary>
+        /// Asks the device for one of its settings: SYSTEM_MACHINETYPE gives the controller
+        /// (0x411fc09 Tegra 2, 8 PXA300, 0x11 PXA270).
+        /// </summary>
+        [DllImport("SystemInfo.dll", EntryPoint = "GetSystemSetting")]
+        public static extern int GetSystemSetting(SystemSetting setting);
+    }
+}
