@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using GLib.UI;
@@ -30,6 +31,15 @@ namespace ShockMaster.Tests
                 File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
             foreach (string dir in Directory.GetDirectories(from))
                 Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+        }
+
+        /// <summary>Starts the shockwave module stand-in on "COM1:" in the folder, commanded through module.ctl there.</summary>
+        public static Process StartModule(string folder)
+        {
+            Process module = Process.Start(new ProcessStartInfo(Path.Combine(Dir, "shockwave_module"), "COM1: module.ctl") { UseShellExecute = false, WorkingDirectory = folder, RedirectStandardError = true });
+            while (!File.Exists(Path.Combine(folder, "module.ctl")))
+                System.Threading.Thread.Sleep(20);
+            return module;
         }
 
         public static FormMain Start(out FenrobexBox box, out MainScreen main)

@@ -197,9 +197,7 @@ namespace ShockMaster.Tests
         [Fact]
         public void TheDebugWindowDrivesTheModuleByHand()
         {
-            module = Process.Start(new ProcessStartInfo(Path.Combine(Program.Dir, "shockwave_module"), "COM1: module.ctl") { UseShellExecute = false, WorkingDirectory = folder, RedirectStandardError = true });
-            while (!File.Exists(Path.Combine(folder, "module.ctl")))
-                System.Threading.Thread.Sleep(20);
+            module = Program.StartModule(folder);
             LongClickSettings();
             FormDebug debug = Field<FormDebug>(form, "m_formDebug");
             Assert.True(debug.Visible);

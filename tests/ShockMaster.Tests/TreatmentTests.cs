@@ -108,9 +108,7 @@ namespace ShockMaster.Tests
         void StartWithModule(out FenrobexBox box, out MainScreen main)
         {
             Program.ResetData();
-            module = Process.Start(new ProcessStartInfo(Path.Combine(Program.Dir, "shockwave_module"), "COM1: module.ctl") { UseShellExecute = false, WorkingDirectory = folder, RedirectStandardError = true });
-            while (!File.Exists(Path.Combine(folder, "module.ctl")))
-                System.Threading.Thread.Sleep(20);
+            module = Program.StartModule(folder);
             form = Program.Start(out box, out main);
         }
 
