@@ -214,12 +214,23 @@ namespace ShockMaster.Tests
             ShockwaveModule.HandleShockwaveModuleState();
             ShockwaveModule.Inputs = 1;
             ShockwaveModule.HandleShockwaveModuleState();
-            Assert.Equal(XmlData.SelectedLanguage.ConnectVActorMsg_txt, ((GMessageBox)box.ModalPanel).Message);
+            GMessageBox warning = (GMessageBox)box.ModalPanel;
+            Assert.Equal(XmlData.SelectedLanguage.ConnectVActorMsg_txt, warning.Message);
             Assert.True(ShockwaveModule.BlockTherapy);
             Assert.False(ShockwaveModule.CountEnable_Pending);
+
+            // The V-Actor plugged, OK on the box: the next trigger press starts the treatment.
+            ShockwaveModule.ResistorHP1 = 250;
+            Ui.Click(box, 400, 330);
+            Assert.False(warning.Active);
+            ShockwaveModule.Inputs = 0;
+            ShockwaveModule.HandleShockwaveModuleState();
+            ShockwaveModule.Inputs = 1;
+            ShockwaveModule.HandleShockwaveModuleState();
+            Assert.True(ShockwaveModule.CountEnable_Pending);
+            ShockwaveModule.CountEnable_Pending = false;
             ShockwaveModule.HpRestriction = HpRestrictions.None;
             ShockwaveModule.Inputs = 0;
-            ((GMessageBox)box.ModalPanel).Hide();
         }
     }
 }

@@ -813,7 +813,7 @@ namespace ShockMaster
         static void WrongHpDialogBox_OkClicked(object sender, MouseEventArgs e)
         {
             ((GMessageBox)sender).Hide();
-            BlockTherapy = true;
+            BlockTherapy = false;
         }
     }
 }
