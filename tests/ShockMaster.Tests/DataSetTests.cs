@@ -121,6 +121,25 @@ namespace ShockMaster.Tests
         }
 
         [Fact]
+        public void EveryApplicatorAShippedIndicationNamesIsInTheTreatmentInfoOfItsLanguage()
+        {
+            Program.ResetData();
+            foreach (string language in new[] { "English", "German" })
+            {
+                Indications indications = new Indications();
+                indications.ReadXml(Path.Combine(Program.Dir, "Datafiles", language + "_Indications.xml"));
+                TreatmentInfo treatment = new TreatmentInfo();
+                treatment.ReadXml(Path.Combine(Program.Dir, "Datafiles", language + "_TreatmentInfo.xml"));
+                int[] applicators = treatment.Applicator.Select(a => a.SoftwareIndex).ToArray();
+                foreach (Indications.SequenceRow sequence in indications.Sequence)
+                {
+                    Assert.True(applicators.Contains((int)sequence.Applicator1), language + ": " + sequence.Name);
+                    Assert.True(sequence.Applicator2 == 0 || applicators.Contains((int)sequence.Applicator2), language + ": " + sequence.Name);
+                }
+            }
+        }
+
+        [Fact]
         public void ALanguageFileMissingARequiredColumnDoesNotLoad()
         {
             LanguageStrings strings = new LanguageStrings();
