@@ -145,7 +145,7 @@ namespace ShockMaster.Tests
             Ui.Click(box, Delete);
             Ui.Click(box, BoxOk);
             Ui.Click(box, BoxOk);
-            Assert.True(File.Exists(Path.Combine(patients, "Archive", "Patient_3.xml")));
+            string carl = Directory.GetFiles(Path.Combine(patients, "Archive")).Single();
             Assert.False(File.Exists(Path.Combine(patients, "Patient_3.xml")));
 
             Ui.Click(box, FirstRow);
@@ -154,6 +154,25 @@ namespace ShockMaster.Tests
             Ui.Click(box, BoxCancel);
             Assert.Empty(Directory.GetFiles(patients));
             Assert.Empty(XmlData.XMLPatients.Patient);
+
+            // After a restart a new patient gets ID 3 again; the archive gives him its own IDs beside Carl.
+            form.CloseApplication();
+            Store(3, "cid", "eck", 7, 8);
+            Start();
+            Ui.Click(box, FirstRow);
+            Ui.Click(box, Delete);
+            Ui.Click(box, BoxOk);
+            Ui.Click(box, BoxOk);
+            string[] archived = Directory.GetFiles(Path.Combine(patients, "Archive"));
+            Assert.Equal(2, archived.Length);
+            Assert.Contains(carl, archived);
+            Assert.Equal(new[] { "carl 5", "cid 7 8" }, archived.Select(file =>
+            {
+                Patients read = new Patients();
+                read.ReadXml(file);
+                Patients.PatientRow patient = read.Patient.Single();
+                return patient.First_Name + " " + string.Join(" ", patient.GetTreatmentRows().Select(t => t.Vas));
+            }).OrderBy(name => name));
         }
 
         [Fact]

@@ -53,19 +53,19 @@ namespace ShockMaster.Screens.Patients
         private void ArchivePatient(Patients.PatientRow patient)
         {
             // Add to archiv
-            XmlData.XMLArchivedPatients.Patient.ImportRow(patient);              
-            Patients.PatientRow archivedPatient = XmlData.XMLArchivedPatients.Patient[XmlData.XMLArchivedPatients.Patient.Count-1];
+            Patients.PatientRow archivedPatient = XmlData.XMLArchivedPatients.Patient.AddPatientRow(patient.First_Name, patient.Last_Name, patient.BirthDay, 
+                patient.Tel, patient.Street, patient.Number, patient.Town, patient.Postcode, patient.Country, patient.Remarks, patient.Other, patient.FileVersion);
             foreach (Patients.TreatmentRow treatment in patient.GetTreatmentRows())
             {
-                XmlData.XMLArchivedPatients.Treatment.ImportRow(treatment);
+                Patients.TreatmentRow archivedTreatment = XmlData.XMLArchivedPatients.Treatment.AddTreatmentRow(archivedPatient, treatment.Name, treatment.Date, treatment.MusclePicPath, treatment.Vas, treatment.Free_Mode, treatment.LeftSide);
 
                 foreach (Patients.SequenceRow sequence in treatment.GetSequenceRows())
                 {
-                    XmlData.XMLArchivedPatients.Sequence.ImportRow(sequence);
+                    Patients.SequenceRow archivedSequence = XmlData.XMLArchivedPatients.Sequence.AddSequenceRow(archivedTreatment, sequence.Name, sequence.Applicator1, sequence.Pressure, sequence.Shocks, sequence.Frequency, sequence.Finished, sequence.HpRestriction, sequence.Applicator2);
 
                     foreach (Patients.TreatmentPicRow treatmentPic in sequence.GetTreatmentPicRows())
                     {
-                        XmlData.XMLArchivedPatients.TreatmentPic.ImportRow(treatmentPic);
+                        XmlData.XMLArchivedPatients.TreatmentPic.AddTreatmentPicRow(archivedSequence, treatmentPic.TreatmentPicPath);
                     }
                 }
             }
