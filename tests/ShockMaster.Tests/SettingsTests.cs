@@ -95,7 +95,7 @@ namespace ShockMaster.Tests
             Ui.Click(box, InfoItem);
 
             string[] texts = Texts(main.SettingsScreen, "m_infoPanel");
-            Assert.Equal(XmlData.SelectedLanguage.Software_Version_txt + ": 1.0.0", texts[0]);
+            Assert.Equal(XmlData.SelectedLanguage.Software_Version_txt + ": 5.6.2", texts[0]);
             Assert.Equal("395", texts.Last());
         }
 

@@ -66,6 +66,7 @@ namespace ShockMaster
 			Controls.Add(m_box);
 
 			m_formDebug = new FormDebug();
+			m_formDebug.StartPosition = FormStartPosition.Manual;
 			m_formDebug.InitDebugForm(this);
 
 			m_timer = new Timer();
