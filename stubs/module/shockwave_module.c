@@ -13,7 +13,7 @@
  * - it reports the two trigger buttons (active low: bit 0 handpiece 1, bit 1 handpiece 2), the pressure
  *   (the set one while the pump runs), the resistors of the two handpieces and its software version.
  *
- * Commands, one a line, on its standard input or appended to the control file:
+ * Commands, one a line, on its standard input or appended to the control file (emptied when it starts):
  *   hp1 standard|vactor|falcon|none     plug a handpiece in output 1 (also hp2)
  *   press 1|2                           press and release a trigger button
  *   hold 1|2, release 1|2               keep a trigger button pressed, let it go
@@ -212,7 +212,7 @@ int main(int argc, char **argv)
     signal(SIGTERM, removeLink);
     signal(SIGINT, removeLink);
     if (controlFile != NULL) {
-        FILE *control = fopen(controlFile, "a");
+        FILE *control = fopen(controlFile, "w");
         if (control != NULL)
             fclose(control);
     }
