@@ -119,6 +119,59 @@ namespace ShockMaster.Tests
         }
 
         [Fact]
+        public void ALabelPaintsItsTextWithinItselfAndATextBox2TakesABoxOutsideAForm()
+        {
+            FenrobexBox box = Ui.NewBox();
+            GLabel label = new GLabel();
+            label.Location = new Point(100, 300);
+            label.Size = new Size(200, 40);
+            label.Text = "Label";
+            box.Add(label);
+            using (Bitmap screen = Ui.Snapshot(box))
+            {
+                int white = 0;
+                for (int y = 300; y < 340; y++)
+                    for (int x = 100; x < 300; x++)
+                        if (screen.GetPixel(x, y).ToArgb() == Color.White.ToArgb())
+                            white++;
+                Assert.True(white > 0);
+            }
+
+            GTextBox2 field = new GTextBox2("kept", 100, 30);
+            new FenrobexBox().Add(field);
+            Assert.Equal("kept", field.Text);
+        }
+
+        [Fact]
+        public void AComboBoxKeepsItsWidthAndTakesAnEmptyItem()
+        {
+            FenrobexBox box = Ui.NewBox();
+            GComboBox combo = new GComboBox();
+            combo.Size = new Size(150, 30);
+            box.Add(combo);
+            Ui.Paint(box);
+            combo.AddItem("");
+            combo.AddItem("first");
+            Ui.Paint(box);
+            Assert.Equal(150, combo.Width);
+        }
+
+        [Fact]
+        public void AScreenshotFlashEndsHalfASecondAfterTheRenderThatTookIt()
+        {
+            FenrobexBox box = Ui.NewBox();
+            box.Add(new GCanvas());
+            Ui.Wait(200);
+            box.TakeScreenshot();
+            Ui.Wait(700);
+            using (Bitmap screen = Ui.Snapshot(box))
+                Assert.Equal(Color.White.ToArgb(), screen.GetPixel(400, 400).ToArgb());
+            Ui.Wait(700);
+            using (Bitmap screen = Ui.Snapshot(box))
+                Assert.NotEqual(Color.White.ToArgb(), screen.GetPixel(400, 400).ToArgb());
+        }
+
+        [Fact]
         public void LayoutsStackTheirChildrenWithTheirMargins()
         {
             GHLayout row = new GHLayout();

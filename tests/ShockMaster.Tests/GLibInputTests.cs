@@ -12,6 +12,8 @@ namespace ShockMaster.Tests
         class WrapProbe : GText
         {
             public string[] Lines { get { return m_multiLineText; } }
+            public Rectangle[] Drawn { get { return m_textRectangle; } }
+            public int Index { get { return m_index; } }
         }
 
         [Fact]
@@ -50,6 +52,12 @@ namespace ShockMaster.Tests
             panel.Hide();
             Ui.Click(box, 20, 73);
             Assert.Equal(new[] { "left", "left" }, clicks);
+
+            // Shown again after Hide, it takes the clicks again.
+            panel.Show();
+            Ui.Click(box, 20, 73);
+            panel.Hide();
+            Assert.Equal(new[] { "left", "left" }, clicks);
         }
 
         [Fact]
@@ -76,6 +84,47 @@ namespace ShockMaster.Tests
             Assert.False(truncated.IsTruncated);
             truncated.Text = "a rather long line of text that does not fit";
             Assert.True(truncated.IsTruncated);
+
+            // Right-aligned, the shortened text is placed by its own width.
+            WrapProbe right = new WrapProbe();
+            right.Size = new Size(120, 30);
+            right.Location = new Point(0, 300);
+            right.TextAlignment = GContentAlignment.TopRight;
+            right.Truncate = true;
+            box.Add(right);
+            right.Text = truncated.Text;
+            Ui.Paint(box);
+            Assert.InRange(right.Drawn[0].X, 0, 120);
+
+            // Line breaks set before MultiLine is switched on are kept.
+            WrapProbe breaks = new WrapProbe();
+            breaks.Size = new Size(200, 100);
+            breaks.ScrollBars = false;
+            box.Add(breaks);
+            breaks.Text = "one\ntwo";
+            breaks.MultiLine = true;
+            Assert.Equal("one\ntwo", breaks.Text);
+            Assert.Equal(new[] { "one", "two" }, breaks.Lines);
+        }
+
+        [Fact]
+        public void ScrollingMovesCentredLinesAsItMovesLeftAlignedOnes()
+        {
+            FenrobexBox box = Ui.NewBox();
+            WrapProbe text = new WrapProbe();
+            text.Size = new Size(300, 60);
+            text.TextAlignment = GContentAlignment.MiddleCenter;
+            text.MultiLine = true;
+            box.Add(text);
+            text.Text = "a\nbb\nccc\ndddd\neeeee\nffffff\nggggggg";
+            Ui.Paint(box);
+            text.ScrollDown();
+            Ui.Paint(box);
+
+            Assert.True(text.Index > 0);
+            Graphics g = Graphics.FromImage(box.Image);
+            Assert.Equal((int)g.MeasureString(text.Lines[text.Index], text.Font).Width, text.Drawn[0].Width);
+            Assert.Equal(text.PaintArea.Y, text.Drawn[0].Y);
         }
 
         [Fact]

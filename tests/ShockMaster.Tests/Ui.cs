@@ -46,9 +46,16 @@ namespace ShockMaster.Tests
 
         public static void Paint(FenrobexBox box)
         {
-            using (Bitmap bitmap = new Bitmap(box.Width, box.Height))
+            Snapshot(box).Dispose();
+        }
+
+        /// <summary>Paints the box as the screen shows it.</summary>
+        public static Bitmap Snapshot(FenrobexBox box)
+        {
+            Bitmap bitmap = new Bitmap(box.Width, box.Height);
             using (Graphics g = Graphics.FromImage(bitmap))
                 Invoke(box, "OnPaint", new PaintEventArgs(g, box.ClientRectangle));
+            return bitmap;
         }
 
         public static void Down(FenrobexBox box, Point p)

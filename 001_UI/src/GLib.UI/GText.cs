@@ -88,6 +88,7 @@ namespace GLib.UI
             if (m_multiLine)
             {
                 List<string> tempLines = new List<string>();
+                Graphics Graph = (Master == null) ? null : Graphics.FromImage(Master.Image);
                 foreach (string Line in m_text.Split('\n'))
                 {
                     string[] Words = Line.Split(' ');
@@ -96,7 +97,6 @@ namespace GLib.UI
                     {
                         string stringToAdd = (TempWord.Length == 0) ? Words[i] : " " + Words[i];
                         if (Master == null) { break; }
-                        Graphics Graph = Graphics.FromImage(Master.Image);
                         SizeF WordSize = Graph.MeasureString(TempWord + stringToAdd, this.m_font);
                         int WidthRequired = (m_scrollBars) ? this.Width - GText.m_scrollButtonSize - 10 : this.Width;
                         if (WordSize.Width > WidthRequired)
@@ -117,20 +117,22 @@ namespace GLib.UI
                     }
                     if (TempWord.Length > 0) { tempLines.Add(TempWord); }
                 }
+                if (Graph != null) { Graph.Dispose(); }
                 m_multiLineText = tempLines.ToArray();
             }
             else
             {
+                string singleLineText = m_text;
                 if (m_text != null)
                 {
-                    m_text = m_text.Replace("\n", "");
+                    singleLineText = m_text.Replace("\n", "");
                 }
                 if (Master != null)
                 {
                     if (m_autoSize )
                     {
-                        Graphics g = Graphics.FromImage(Master.Image);
-                        SizeF size = g.MeasureString(m_text, m_font);
+                        SizeF size;
+                        using (Graphics g = Graphics.FromImage(Master.Image)) { size = g.MeasureString(singleLineText, m_font); }
                         Width = (int)size.Width + m_padding;
                         Height = (int)size.Height + m_padding;
                         
@@ -138,12 +140,12 @@ namespace GLib.UI
                 }
                 if (m_truncate)
                 {
-                    m_isTruncated = TruncateText(m_text, out m_singleLineText);
+                    m_isTruncated = TruncateText(singleLineText, out m_singleLineText);
                 }
                 else
                 {
                     m_isTruncated = false;
-                    m_singleLineText = m_text;
+                    m_singleLineText = singleLineText;
                 }
             }
 
@@ -153,7 +155,7 @@ namespace GLib.UI
             int X = 0, Y = 0;
             m_textRectangle = new Rectangle[1];
             m_textRectangle[0] = new Rectangle();
-            m_textRectangle[0].Width = (int)(graph.MeasureString(m_text, m_font).Width);
+            m_textRectangle[0].Width = (int)(graph.MeasureString(m_singleLineText, m_font).Width);
             m_textRectangle[0].Height = (int)(graph.MeasureString("A", m_font).Height);
             switch (m_textAlignment)
             {
@@ -196,12 +198,13 @@ namespace GLib.UI
             }
             m_textRectangle[0].X = m_paintArea.X + X;
             m_textRectangle[0].Y = m_paintArea.Y + Y;
-            graph.DrawString(m_singleLineText, m_font, new SolidBrush(this.ForeColor), m_textRectangle[0].X, m_textRectangle[0].Y);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { graph.DrawString(m_singleLineText, m_font, brush, m_textRectangle[0].X, m_textRectangle[0].Y); }
         }
         protected virtual void PaintMultiLine(Graphics graph)
         {
             if (m_multiLineText == null) { return; }
             m_textRectangle = new Rectangle[m_multiLineText.Length];
+            SolidBrush brush = new SolidBrush(this.ForeColor);
             switch (m_textAlignment)
             {
                 case GContentAlignment.BottomLeft:
@@ -218,7 +221,7 @@ namespace GLib.UI
                         m_textRectangle[i].Y = m_paintArea.Y + Y1;
                         if (m_paintArea.Bottom > m_textRectangle[i].Bottom)
                         {
-                            graph.DrawString(Text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + X, m_paintArea.Y + Y1);
+                            graph.DrawString(Text, m_font, brush, m_paintArea.X + X, m_paintArea.Y + Y1);
                             Y1 += m_textRectangle[i].Height;
                         }
                         i++;
@@ -229,17 +232,18 @@ namespace GLib.UI
                     int total;
                     total = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
                     int x = m_padding;
-                    int y2 = (Height - total) / 2;
+                    int y2 = m_scrollActive ? 0 : (Height - total) / 2;
                     int z = 0;
-                    foreach (string text in m_multiLineText)
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
+                        string text = m_multiLineText[line];
                         m_textRectangle[z].Width = (int)(graph.MeasureString(text, m_font).Width);
                         m_textRectangle[z].Height = (int)(graph.MeasureString("A", m_font).Height);
                         m_textRectangle[z].X = m_paintArea.X + x;
                         m_textRectangle[z].Y = m_paintArea.Y + y2;
                         if (m_paintArea.Bottom > m_textRectangle[z].Bottom)
                         {
-                            graph.DrawString(text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + x, m_paintArea.Y + y2);
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y2);
                             y2 += m_textRectangle[z].Height;
                         }
                         z++;
@@ -251,8 +255,9 @@ namespace GLib.UI
                     int X1 = m_padding;
                     int Y2 = 0;
                     int i3 = 0;
-                    foreach (string Text in m_multiLineText)
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
+                        string Text = m_multiLineText[line];
                         X1 = (m_paintArea.Width - (int)(graph.MeasureString(Text, m_font).Width)) / 2;
                         m_textRectangle[i3].Width = (int)(graph.MeasureString(Text, m_font).Width);
                         m_textRectangle[i3].Height = (int)(graph.MeasureString("A", m_font).Height);
@@ -260,7 +265,7 @@ namespace GLib.UI
                         m_textRectangle[i3].Y = m_paintArea.Y + Y2;
                         if (m_paintArea.Bottom > m_textRectangle[i3].Bottom)
                         {
-                            graph.DrawString(Text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + X1, m_paintArea.Y + Y2);
+                            graph.DrawString(Text, m_font, brush, m_paintArea.X + X1, m_paintArea.Y + Y2);
                             Y2 += m_textRectangle[i3].Height;
                         }
                         i3++;
@@ -270,10 +275,11 @@ namespace GLib.UI
                     int total1;
                     total1 = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
                     int x1 = m_padding;
-                    int y = (Height - total1) / 2;
+                    int y = m_scrollActive ? 0 : (Height - total1) / 2;
                     int z2 = 0;
-                    foreach (string text in m_multiLineText)
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
+                        string text = m_multiLineText[line];
                         x1 = (m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width)) / 2;
                         m_textRectangle[z2].Width = (int)(graph.MeasureString(text, m_font).Width);
                         m_textRectangle[z2].Height = (int)(graph.MeasureString("A", m_font).Height);
@@ -281,7 +287,7 @@ namespace GLib.UI
                         m_textRectangle[z2].Y = m_paintArea.Y + y;
                         if (m_paintArea.Bottom > m_textRectangle[z2].Bottom)
                         {
-                            graph.DrawString(text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + x1, m_paintArea.Y + y);
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x1, m_paintArea.Y + y);
                             y += m_textRectangle[z2].Height;
                         }
                         z2++;
@@ -292,8 +298,9 @@ namespace GLib.UI
                     int X2 = m_padding;
                     int Y3 = 0;
                     int i4 = 0;
-                    foreach (string Text in m_multiLineText)
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
+                        string Text = m_multiLineText[line];
                         X2 = m_paintArea.Width - (int)(graph.MeasureString(Text, m_font).Width) - m_padding;
                         m_textRectangle[i4].Width = (int)(graph.MeasureString(Text, m_font).Width);
                         m_textRectangle[i4].Height = (int)(graph.MeasureString("A", m_font).Height);
@@ -301,7 +308,7 @@ namespace GLib.UI
                         m_textRectangle[i4].Y = m_paintArea.Y + Y3;
                         if (m_paintArea.Bottom > m_textRectangle[i4].Bottom)
                         {
-                            graph.DrawString(Text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + X2, m_paintArea.Y + Y3);
+                            graph.DrawString(Text, m_font, brush, m_paintArea.X + X2, m_paintArea.Y + Y3);
                             Y3 += m_textRectangle[i4].Height;
                         }
                         i4++;
@@ -312,10 +319,11 @@ namespace GLib.UI
                     int total2;
                     total2 = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
                     int x3 = m_padding;
-                    int y3 = (Height - total2) / 2;
+                    int y3 = m_scrollActive ? 0 : (Height - total2) / 2;
                     int z3 = 0;
-                    foreach (string text in m_multiLineText)
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
+                        string text = m_multiLineText[line];
                         x3 = m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width) - m_padding;
                         m_textRectangle[z3].Width = (int)(graph.MeasureString(text, m_font).Width);
                         m_textRectangle[z3].Height = (int)(graph.MeasureString("A", m_font).Height);
@@ -323,13 +331,14 @@ namespace GLib.UI
                         m_textRectangle[z3].Y = m_paintArea.Y + y3;
                         if (m_paintArea.Bottom > m_textRectangle[z3].Bottom)
                         {
-                            graph.DrawString(text, m_font, new SolidBrush(this.ForeColor), m_paintArea.X + x3, m_paintArea.Y + y3);
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x3, m_paintArea.Y + y3);
                             y3 += m_textRectangle[z3].Height;
                         }
                         z3++;
                     }
                     break;
             }
+            brush.Dispose();
         }
         protected virtual void PaintScrollUp(Graphics g)
         {
@@ -339,7 +348,7 @@ namespace GLib.UI
                 new Point(m_scrollUpRectangle.X + m_scrollUpRectangle.Height / 2, m_scrollUpRectangle.Bottom - (int)(m_scrollUpRectangle.Height * 0.2)),
                 new Point(m_scrollUpRectangle.Left + (int)(m_scrollUpRectangle.Width * 0.1), m_scrollUpRectangle.Bottom)
             };
-            g.FillPolygon(new SolidBrush(this.ForeColor), m_poly);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { g.FillPolygon(brush, m_poly); }
 
         }
         protected virtual void PaintScrollDown(Graphics g)
@@ -350,7 +359,7 @@ namespace GLib.UI
                 new Point(m_scrollDownRectangle.Right - (int)(m_scrollDownRectangle.Width*0.1), m_scrollDownRectangle.Top),
                 new Point(m_scrollDownRectangle.Left + m_scrollDownRectangle.Width/2 ,m_scrollDownRectangle.Bottom)
             };
-            g.FillPolygon(new SolidBrush(this.ForeColor), m_poly);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { g.FillPolygon(brush, m_poly); }
         }
         public virtual void ScrollUp()
         {
@@ -367,7 +376,8 @@ namespace GLib.UI
         protected int CalcNumOfLines()
         {
             if (Master == null) { return 1; }
-            SizeF Size = Graphics.FromImage(Master.Image).MeasureString("A", this.Font);
+            SizeF Size;
+            using (Graphics graphics = Graphics.FromImage(Master.Image)) { Size = graphics.MeasureString("A", this.Font); }
             return (Height / (int)Size.Height);
         }
         private bool TruncateText(string text, out string result)
@@ -380,7 +390,7 @@ namespace GLib.UI
             char[] seperator = { ' ' };
             string[] splittedtext;
             string final = "";
-            splittedtext = this.Text.Split(seperator);
+            splittedtext = text.Split(seperator);
             foreach (string piece in splittedtext)
             {
                 string sumstring = final + piece + " ...";
@@ -395,6 +405,7 @@ namespace GLib.UI
                             sumsize = graphics.MeasureString(tempstring, Font);
                             if (sumsize.Width > this.Width)
                             {
+                                graphics.Dispose();
                                 result = final + " ...";
                                 return true;
                             }
@@ -404,6 +415,7 @@ namespace GLib.UI
                             }
                         }
                     }
+                    graphics.Dispose();
                     result = final + " ... ";
                     return true;
                 }
@@ -419,6 +431,7 @@ namespace GLib.UI
                     }
                 }
             }
+            graphics.Dispose();
             result = final;
             return false;
         }

@@ -57,7 +57,7 @@ namespace GLib.Util
                             try
                             {
                                 Dictionary<Enum, Image> value = m_db[parts[0].ToLower()];
-                                value.Add(enumuration, new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar)));
+                                value[enumuration] = new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar));
                                 break;
                             }
                             catch

@@ -19,6 +19,7 @@ namespace GLib.UI
 		private bool			m_longClicked;
 		private Timer			m_longClickTimer;
 		private MouseEventArgs	m_longClickArgs;
+		private static readonly Font m_defaultFont = new Font(FontFamily.GenericSansSerif, 12.0f);
 		#endregion
 
 		#region methods
@@ -139,13 +140,17 @@ namespace GLib.UI
 				Color back = !Enable ? m_style.DisabledBackColor : (m_state ? m_style.ClickedBackColor : m_style.NormalBackColor);
 				Color fore = !Enable ? m_style.DisabledForeColor : (m_state ? m_style.ClickedForeColor : m_style.NormalForeColor);
 				if (back != Color.Empty)
-					g.FillRectangle(new SolidBrush(back), m_paintArea);
+					using (SolidBrush backBrush = new SolidBrush(back))
+						g.FillRectangle(backBrush, m_paintArea);
 				if (m_label != null)
 				{
-					StringFormat format = new StringFormat();
-					format.Alignment = StringAlignment.Center;
-					format.LineAlignment = StringAlignment.Center;
-					g.DrawString(m_label, m_font ?? new Font(FontFamily.GenericSansSerif, 12.0f), new SolidBrush(fore), m_paintArea, format);
+					using (StringFormat format = new StringFormat())
+					using (SolidBrush foreBrush = new SolidBrush(fore))
+					{
+						format.Alignment = StringAlignment.Center;
+						format.LineAlignment = StringAlignment.Center;
+						g.DrawString(m_label, m_font ?? m_defaultFont, foreBrush, m_paintArea, format);
+					}
 				}
 			}
 		}

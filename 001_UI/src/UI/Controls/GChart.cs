@@ -26,35 +26,38 @@ namespace GLib.UI
 				return;
 
 			Graphics g = e.Graphics;
-			Brush textBrush = new SolidBrush(ForeColor);
 			int labelWidth = (int)g.MeasureString("10", m_font).Width + 4;
 			int labelHeight = (int)g.MeasureString("0", m_font).Height;
 			Rectangle plot = new Rectangle(X + labelWidth, Y + labelHeight / 2, Width - labelWidth - 5, Height - labelHeight - labelHeight / 2 - 2);
 			if (plot.Width <= 0 || plot.Height <= 0)
 				return;
 
-			// Axes, with the scale every 2 points
-			Pen axis = new Pen(ForeColor);
-			g.DrawLine(axis, plot.Left, plot.Top, plot.Left, plot.Bottom);
-			g.DrawLine(axis, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
-			for (int value = 0; value <= m_maxValue; value += 2)
+			using (Brush textBrush = new SolidBrush(ForeColor))
+			using (Pen axis = new Pen(ForeColor))
+			using (Brush barBrush = new SolidBrush(m_barColor))
 			{
-				int y = plot.Bottom - value * plot.Height / m_maxValue;
-				g.DrawLine(axis, plot.Left - 3, y, plot.Left, y);
-				g.DrawString(value.ToString(), m_font, textBrush, X, y - labelHeight / 2);
-			}
+				// Axes, with the scale every 2 points
+				g.DrawLine(axis, plot.Left, plot.Top, plot.Left, plot.Bottom);
+				g.DrawLine(axis, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
+				for (int value = 0; value <= m_maxValue; value += 2)
+				{
+					int y = plot.Bottom - value * plot.Height / m_maxValue;
+					g.DrawLine(axis, plot.Left - 3, y, plot.Left, y);
+					g.DrawString(value.ToString(), m_font, textBrush, X, y - labelHeight / 2);
+				}
 
-			// Bars
-			if (m_yValues.Count == 0)
-				return;
-			int slot = plot.Width / m_yValues.Count;
-			for (int i = 0; i < m_yValues.Count; i++)
-			{
-				int value = Math.Max(0, Math.Min(m_maxValue, m_yValues[i]));
-				int height = value * plot.Height / m_maxValue;
-				g.FillRectangle(new SolidBrush(m_barColor), plot.Left + i * slot + slot / 4, plot.Bottom - height, Math.Max(1, slot / 2), height);
-				if (m_xStep > 0 && (i + 1) % m_xStep == 0)
-					g.DrawString((i + 1).ToString(), m_font, textBrush, plot.Left + i * slot + slot / 4, plot.Bottom + 1);
+				// Bars
+				if (m_yValues.Count == 0)
+					return;
+				int slot = plot.Width / m_yValues.Count;
+				for (int i = 0; i < m_yValues.Count; i++)
+				{
+					int value = Math.Max(0, Math.Min(m_maxValue, m_yValues[i]));
+					int height = value * plot.Height / m_maxValue;
+					g.FillRectangle(barBrush, plot.Left + i * slot + slot / 4, plot.Bottom - height, Math.Max(1, slot / 2), height);
+					if (m_xStep > 0 && (i + 1) % m_xStep == 0)
+						g.DrawString((i + 1).ToString(), m_font, textBrush, plot.Left + i * slot + slot / 4, plot.Bottom + 1);
+				}
 			}
 		}
 		#endregion

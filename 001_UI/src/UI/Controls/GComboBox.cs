@@ -90,6 +90,9 @@ namespace GLib.UI
         public void ClearItems()
         {
             m_items.Clear();
+            m_selectedItem = new ItemData();
+            m_scrollIndex = 0;
+            m_popupWidth = 0;
         }
 
         private void PaintScrollBar(Graphics g)
@@ -104,8 +107,8 @@ namespace GLib.UI
             int width = m_scrollButtonUp.Right - Left;
             int height = m_scrollButtonDown.Bottom - m_scrollButtonUp.Top;
 
-            g.FillRectangle(new SolidBrush(this.BackColor), this.Left, this.Bottom, width, height);
-            g.DrawRectangle(new Pen(this.BorderColor), this.Left - 1, this.Bottom, width + 2, height);
+            using (SolidBrush brush = new SolidBrush(this.BackColor)) g.FillRectangle(brush, this.Left, this.Bottom, width, height);
+            using (Pen pen = new Pen(this.BorderColor)) g.DrawRectangle(pen, this.Left - 1, this.Bottom, width + 2, height);
         }
 
         private void PaintScrollUp(Graphics g)
@@ -117,7 +120,7 @@ namespace GLib.UI
             points[2] = new Point((m_scrollButtonUp.X) +(m_scrollButtonUp.Height / 2), m_scrollButtonUp.Bottom - (int)(m_scrollButtonUp.Height * 0.2));
             points[3] = new Point(m_scrollButtonUp.Left + (int)(m_scrollButtonUp.Width * 0.1), m_scrollButtonUp.Bottom);
             
-            g.FillPolygon(new SolidBrush(this.ForeColor), points);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) g.FillPolygon(brush, points);
         }
 
         private void PaintScrollDown(Graphics g)
@@ -129,7 +132,7 @@ namespace GLib.UI
             points[2] = new Point(m_scrollButtonDown.Right - (int)(m_scrollButtonDown.Width * 0.1), m_scrollButtonDown.Top);
             points[3] = new Point(m_scrollButtonDown.Left + m_scrollButtonDown.Width / 2, m_scrollButtonDown.Bottom);
             
-            g.FillPolygon(new SolidBrush(this.ForeColor), points);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) g.FillPolygon(brush, points);
         }
 
         private void PaintNavBar(Graphics g, int height, Point location)
@@ -156,9 +159,10 @@ namespace GLib.UI
             if (Master == null)
                 return;
 
+            Graphics g          = Graphics.FromImage(Master.Image);
             foreach (ItemData item in m_items)
             {
-                SizeF size      = Graphics.FromImage(Master.Image).MeasureString(item.Text, m_font);
+                SizeF size      = g.MeasureString(item.Text, m_font);
                 int width       = (int)size.Width;
 
                 if (width > m_popupWidth)
@@ -166,8 +170,9 @@ namespace GLib.UI
                     m_popupWidth = width;
                 }
 
-                m_popupTotalItems = m_popupHeight / (int)size.Height;
+                m_popupTotalItems = m_popupHeight / (int)g.MeasureString("A", m_font).Height;
             }
+            g.Dispose();
         }
 
         protected override void OnFontChanged(System.EventArgs e)
@@ -257,6 +262,11 @@ namespace GLib.UI
             SizeF size      = g.MeasureString(SelectedItem.Text, m_font);
             int width       = (int)size.Width;
 
+            if (initialWidth == 0)
+            {
+                initialWidth = this.Width;
+            }
+
             if (width > initialWidth)
             {
                 this.Width = width + 10;
@@ -304,7 +314,7 @@ namespace GLib.UI
                     item.Visible = true;
                     item.Bounds  = new Rectangle(x, y, m_paintArea.Width, (int)itemSize.Height);
 
-                    g.DrawString(item.Text, m_font, new SolidBrush(this.ForeColor), x, y);
+                    using (SolidBrush brush = new SolidBrush(this.ForeColor)) g.DrawString(item.Text, m_font, brush, x, y);
 
                     y += (int)(g.MeasureString(item.Text, m_font).Height);
                 }

@@ -121,9 +121,11 @@ namespace GLib.UI
 			{
 				Rectangle dot = new Rectangle(x + i * 2 * m_navSize.Width, y, m_navSize.Width, m_navSize.Height);
 				if (i == m_index)
-					e.Graphics.FillEllipse(new SolidBrush(ForeColor), dot);
+					using (SolidBrush brush = new SolidBrush(ForeColor))
+						e.Graphics.FillEllipse(brush, dot);
 				else
-					e.Graphics.DrawEllipse(new Pen(ForeColor), dot);
+					using (Pen pen = new Pen(ForeColor))
+						e.Graphics.DrawEllipse(pen, dot);
 			}
 		}
 		#endregion

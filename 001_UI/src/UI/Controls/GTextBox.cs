@@ -37,7 +37,8 @@ namespace GLib.UI
 					last = m_textRectangle[m_textRectangle.Length - 1];
 				if (m_multiLine == false)
 					last.Width = (int)e.Graphics.MeasureString(m_singleLineText, Font).Width;
-				e.Graphics.DrawLine(new Pen(ForeColor, 2), last.Right, last.Top, last.Right, last.Bottom);
+				using (Pen caret = new Pen(ForeColor, 2))
+					e.Graphics.DrawLine(caret, last.Right, last.Top, last.Right, last.Bottom);
 			}
 		}
 		#endregion

@@ -46,7 +46,7 @@ namespace GLib.UI
 
 		public override void OnMasterChanged(EventArgs e)
 		{
-			if(Master != null && ((Control)Master).Parent.GetType().IsSubclassOf(typeof(Form)))
+			if(Master != null && ((Control)Master).Parent != null && ((Control)Master).Parent.GetType().IsSubclassOf(typeof(Form)))
 			{
 				m_winForm = (Form)((Control)Master).Parent;
 				m_winForm.Controls.Add(m_textBox);

@@ -9,7 +9,7 @@ namespace GLib.UI
 		#region attributes
 
 		protected string			m_text;
-		protected Font				m_font;
+		protected Font				m_font = new Font(FontFamily.GenericSerif, 12.0f, FontStyle.Regular);
 		protected	Color			m_backColor = Color.Black;
 		protected	Color			m_foreColor	= Color.White;
 		protected	ContentAlignment	m_allign = ContentAlignment.MiddleLeft;
@@ -40,11 +40,11 @@ namespace GLib.UI
 		{
 			Graphics g = e.Graphics;
 			{
-				g.FillRectangle(new SolidBrush(m_backColor), PaintArea);
+				using(SolidBrush backBrush = new SolidBrush(m_backColor)) g.FillRectangle(backBrush, PaintArea);
 				if(m_text != null)
 				{
 					SizeF strSize = g.MeasureString(m_font.Name, m_font);
-					g.DrawString(m_text, m_font, new SolidBrush(m_foreColor), PaintArea.X, (PaintArea.Height - strSize.Height)/2);
+					using(SolidBrush foreBrush = new SolidBrush(m_foreColor)) g.DrawString(m_text, m_font, foreBrush, PaintArea.X, PaintArea.Y + (PaintArea.Height - strSize.Height)/2);
 				}
 			}
 		}

@@ -367,7 +367,7 @@ namespace GLib.UI
 
 				set 
 				{ 
-					m_value             = value;
+					m_value             = (value > m_maximum) ? m_maximum : (value < m_minimum) ? m_minimum : value;
 					OnValueChanged(new EventArgs());
 				}
 			}

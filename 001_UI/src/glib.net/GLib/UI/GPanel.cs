@@ -17,6 +17,7 @@ namespace GLib.UI
         private GCanvas m_header;
         private GText m_title;
         private bool m_active;
+        private FenrobexBox m_box;
 
         #endregion
 
@@ -31,6 +32,7 @@ namespace GLib.UI
 
             // Assign variables as provided.
             Master = master;
+            m_box = master;
 
             // Create the header.
             m_header = new GCanvas();
@@ -61,6 +63,10 @@ namespace GLib.UI
         /// </summary>
         public void Show()
         {
+            // Take back the master that Hide released.
+            if (Master == null)
+                Master = m_box;
+
             // Calculate position.
             int x = (((FenrobexBox)Master).Width - Width) / 2;
             int y = (((FenrobexBox)Master).Height - Height) / 2;
@@ -165,7 +171,8 @@ namespace GLib.UI
 
             // Draw an extra line if we need to.
             if (BorderStyle != BorderStyle.None && ForeColor != Color.Transparent)
-                e.Graphics.DrawRectangle(new Pen(ForeColor), m_paintArea);
+                using (Pen pen = new Pen(ForeColor))
+                    e.Graphics.DrawRectangle(pen, m_paintArea);
         }
         #endregion
 
@@ -203,7 +210,7 @@ namespace GLib.UI
         public bool Active
         {
             get { return m_active; }
-            set { m_active = false; }
+            set { m_active = value; }
         }
         #endregion
     }

@@ -79,9 +79,6 @@ namespace GLib.UI
             if (!m_takeScreenShot)
             {
                 m_takeScreenShot = true;
-
-                // Enable the screenshot toggleTimer
-                m_screenShotTimer.Enabled = true;
             }
         }
 
@@ -95,6 +92,7 @@ namespace GLib.UI
             Timer timer = (Timer)sender;
             timer.Enabled = false;
             m_screenShotWhiteScreen = false;
+            Invalidate();
         }
 
         /// <summary>
@@ -106,13 +104,13 @@ namespace GLib.UI
             if (!System.IO.Directory.Exists(m_screenShotFilePath))
                 return;
 
-            string screenshotOnly = "screenshot_" + System.DateTime.Now.Hour.ToString("00") + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
+            string screenshotOnly = "screenshot_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmssfff");
             string filePath = m_screenShotFilePath + "\\" + screenshotOnly + ".jpg";
 
             // Save the screenshot to the given directory
             using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
             {
-                screen.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                screen.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
                 using (var outStream = new System.IO.FileStream(filePath, System.IO.FileMode.Create))
                 {
                     stream.Seek(0, System.IO.SeekOrigin.Begin);
@@ -237,6 +235,8 @@ namespace GLib.UI
 
                         // Tell the system to stimulate a photograph.
                         m_screenShotWhiteScreen = true;
+                        // Enable the screenshot toggleTimer
+                        m_screenShotTimer.Enabled = true;
                         SaveScreenshot(backup);
 
                         // Raise the image has been taken event
@@ -248,7 +248,7 @@ namespace GLib.UI
                     {
                         Rectangle rect = new Rectangle(0, 0, backup.Width, backup.Height);
                         g.FillRectangle(
-                            new SolidBrush(Color.White),
+                            Brushes.White,
                             rect);
                     }
 

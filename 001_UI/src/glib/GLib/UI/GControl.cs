@@ -104,10 +104,12 @@ namespace GLib.UI
                 return;
 
             if (m_backColor != Color.Transparent && m_backColor != Color.Empty)
-                e.Graphics.FillRectangle(new SolidBrush(m_backColor), m_paintArea);
+                using (SolidBrush brush = new SolidBrush(m_backColor))
+                    e.Graphics.FillRectangle(brush, m_paintArea);
 
             if (m_borderStyle != BorderStyle.None)
-                e.Graphics.DrawRectangle(new Pen(m_borderColor), m_paintArea);
+                using (Pen pen = new Pen(m_borderColor))
+                    e.Graphics.DrawRectangle(pen, m_paintArea);
         }
 
         public virtual void OnClick(MouseEventArgs e)

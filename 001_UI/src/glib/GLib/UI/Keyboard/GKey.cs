@@ -21,6 +21,7 @@ namespace GLib.UI.Keyboard
         private bool m_popupVisible;
         private bool m_popupJustShown;
         private Timer m_longPressTimer;
+        private static readonly Font m_defaultFont = new Font(FontFamily.GenericSansSerif, 12.0f);
         #endregion
 
         #region Constructors
@@ -78,13 +79,17 @@ namespace GLib.UI.Keyboard
 
         private void DrawCell(Graphics g, Rectangle area, string text, Color back)
         {
-            g.FillRectangle(new SolidBrush(back), area);
-            StringFormat format = new StringFormat();
-            format.Alignment = StringAlignment.Center;
-            format.LineAlignment = StringAlignment.Center;
+            using (SolidBrush backBrush = new SolidBrush(back))
+                g.FillRectangle(backBrush, area);
             Color textColor = (m_style.TextColor == Color.Empty) ? Color.Black : m_style.TextColor;
-            Font font = m_font ?? m_style.Font ?? new Font(FontFamily.GenericSansSerif, 12.0f);
-            g.DrawString(text, font, new SolidBrush(textColor), area, format);
+            Font font = m_font ?? m_style.Font ?? m_defaultFont;
+            using (StringFormat format = new StringFormat())
+            using (SolidBrush textBrush = new SolidBrush(textColor))
+            {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                g.DrawString(text, font, textBrush, area, format);
+            }
         }
         #endregion
 
@@ -197,14 +202,16 @@ namespace GLib.UI.Keyboard
             }
 
             if (BorderStyle != BorderStyle.None)
-                g.DrawRectangle(new Pen(BorderColor), m_paintArea);
+                using (Pen border = new Pen(BorderColor))
+                    g.DrawRectangle(border, m_paintArea);
 
             if (m_popupVisible)
             {
                 for (int i = 0; i < m_alternates.Length; i++)
                 {
                     DrawCell(g, AlternateArea(i), m_alternates[i].ToString(), m_style.PressedBackColor);
-                    g.DrawRectangle(new Pen(BorderColor), AlternateArea(i));
+                    using (Pen border = new Pen(BorderColor))
+                        g.DrawRectangle(border, AlternateArea(i));
                 }
             }
         }

@@ -119,6 +119,7 @@ namespace GLib.UI.Keyboard
                 m_board1Row2Keys[i].Click += new MouseEventHandler(GKeyboard_Letter_Click);
                 Add(m_board1Row2Keys[i]);
             }
+            m_board1Row2Keys[0].PopupVisibleChanged += new EventHandler(GKey_PopupVisibleChanged);
 
             // ROW 3
             loc.X = 0;
@@ -477,6 +478,8 @@ namespace GLib.UI.Keyboard
                 char[] additionalRow2Key1 = new char[] { 'á', 'ä', 'â', 'à', 'æ', 'ã', 'å', 'ā' };
                 m_board1Row2Keys[0].AddChar(additionalRow2Key1);
             }
+            m_board1Row1Keys[0].BorderStyle = BorderStyle.None;
+            m_board1Row2Keys[0].BorderStyle = BorderStyle.FixedSingle;
 
             // ROW 3
             char[,] row3Keys = new char[,] { { ' ', 'z', 'x', 'c', 'v', 'b', 'n', ' ', ' '}, 
@@ -555,6 +558,8 @@ namespace GLib.UI.Keyboard
                                              { '`', '|', '_', '-', '%', '^', '*', '/', '&', '´' } };
 
             for (int i = 0; i < row2Keys.GetLength(1); i++) m_board1Row2Keys[i].Character = row2Keys[(int)state, i];
+            m_board1Row1Keys[0].BorderStyle = BorderStyle.FixedSingle;
+            m_board1Row2Keys[0].BorderStyle = BorderStyle.None;
 
             // ROW 3
             char[,] row3Keys = new char[,] { { ' ', 'w', 'x', 'c', 'v', 'b', 'n', ' ', ' '}, 
