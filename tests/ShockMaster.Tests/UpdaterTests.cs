@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Updater;
@@ -50,9 +51,9 @@ namespace ShockMaster.Tests
             File.WriteAllText(path, text);
         }
 
-        static void ConvertBackupParams()
+        static bool ConvertBackupParams()
         {
-            typeof(Form1).Assembly.GetType("Updater.Auxiliary_Functions").GetMethod("Convert_Backup_Params").Invoke(null, null);
+            return (bool)typeof(Form1).Assembly.GetType("Updater.Auxiliary_Functions").GetMethod("Convert_Backup_Params").Invoke(null, null);
         }
 
         /// <summary>Runs the Updater as the device starts it, on this test's folders, until its last message.</summary>
@@ -90,6 +91,12 @@ namespace ShockMaster.Tests
             row = v5.Params[0];
             Assert.Equal(new[] { 1, 1200, 300, 40, 7700, 30 }, new[] { row.LanguageID, row.HandpieceCounter1, row.HandpieceCounter2, row.VactorCounter, row.DeviceCounter, row.FadeInSpeed });
             Assert.Equal(new[] { true, false, false, true }, new[] { row.HandpieceOutput2, row.Hp1RevisionComfirmed, row.Hp2RevisionComfirmed, row.DisplayBarEff });
+
+            // A backup that cannot be read is kept, and the conversion says so.
+            File.Delete(converted);
+            Write(pre, "<Params><FileVersion>4</FileVersion>");
+            Assert.False(ConvertBackupParams());
+            Assert.True(File.Exists(pre));
         }
 
         [Fact]
@@ -142,6 +149,30 @@ namespace ShockMaster.Tests
             Assert.Equal(5, restored.Params[0].FileVersion);
             Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(stick, "Backup")));
             Assert.Equal(3, form.progressBar.Value);
+        }
+
+        [Fact]
+        public void AStickWithoutTheFlashFolderLeavesTheFlashAsItWas()
+        {
+            Write(Path.Combine(flash, "Shockmaster500", "ShockMaster.exe"), "installed program");
+            Write(Path.Combine(stick, "Backup", "Params-pre.xml"), ParamsV4);
+            // The Updater says so in a message box; OK is pressed on it.
+            bool said = false;
+            Timer ok = new Timer { Interval = 100, Enabled = true };
+            ok.Tick += delegate
+            {
+                foreach (Form open in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray())
+                    if (open.GetType().Name.Contains("MessageBox"))
+                    {
+                        said = true;
+                        open.Close();
+                    }
+            };
+            Run("Please wait...\nDo NOT");
+            ok.Dispose();
+
+            Assert.True(said);
+            Assert.Equal("installed program", File.ReadAllText(Path.Combine(flash, "Shockmaster500", "ShockMaster.exe")));
         }
     }
 }

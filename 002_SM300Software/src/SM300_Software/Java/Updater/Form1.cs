@@ -160,6 +160,7 @@ namespace Updater
                     {
                         System.Threading.Thread.Sleep(0x3e8);
                     }
+                    updatePorcess.Dispose();
                     this.Label.Text = "\nRestart the device \nDo NOT remove the USB stick !";
                     this.Refresh();
                 }
@@ -184,7 +185,6 @@ namespace Updater
                 }
                 this.Label.Text = "Please wait...\nDo NOT switch off the device or remove the USB stick !!!";
                 this.Refresh();
-                Auxiliary_Functions.RecursiveDelete(Program.FlashFolder);
                 try
                 {
                     Auxiliary_Functions.GetFilesList(Program.USBFolder + @"\Flash");
@@ -192,7 +192,9 @@ namespace Updater
                 catch
                 {
                     MessageBox.Show("Check your USB stick.\n Can not find the Flash folder with the software update");
+                    return;
                 }
+                Auxiliary_Functions.RecursiveDelete(Program.FlashFolder);
                 this.progressBar.Maximum = Auxiliary_Functions.FileCount + 10;
                 DirectoryInfo source = new DirectoryInfo(Program.USBFolder + @"\Flash");
                 DirectoryInfo destination = new DirectoryInfo(Program.FlashFolder);
@@ -201,11 +203,11 @@ namespace Updater
                 this.Refresh();
                 Auxiliary_Functions.UpdateProgress = true;
                 Auxiliary_Functions.CopyDirectory(source, destination, this);
-                Auxiliary_Functions.Convert_Backup_Params();
+                bool paramsConverted = Auxiliary_Functions.Convert_Backup_Params();
                 Auxiliary_Functions.UpdateProgress = false;
                 Auxiliary_Functions.CopyDirectory(new DirectoryInfo(Program.USBFolder + @"\Backup\"), new DirectoryInfo(Program.FlashFolder + @"\Shockmaster500\Datafiles\"), this);
                 Auxiliary_Functions.Clean_Backup();
-                this.Label.Text = "Update finished.\nRemove the USB stick and restart the device";
+                this.Label.Text = paramsConverted ? "Update finished.\nRemove the USB stick and restart the device" : "Update finished.\nParams NOT converted !\nRemove the USB stick and restart the device";
                 this.progressBar.Visible = false;
                 this.Refresh();
             }

@@ -171,8 +171,8 @@ namespace Updater
             return 2;
         }
 
-        // Converts the backed-up params to the current version
-        public static void Convert_Backup_Params()
+        // Converts the backed-up params to the current version; false when they could not be, and then they are kept
+        public static bool Convert_Backup_Params()
         {
             string stSource = "";
 
@@ -201,7 +201,7 @@ namespace Updater
                                 true, false, false, true);
                             Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
-                        catch { }
+                        catch { return false; }
                         break;
                     case 2:
                         // Get Params File Version 2
@@ -219,7 +219,7 @@ namespace Updater
                                 true, false, false, true);
                             Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
-                        catch { }
+                        catch { return false; }
                         break;
                     case 3:
                         // Get Params File Version 3
@@ -237,7 +237,7 @@ namespace Updater
                             true, false, false, true);
                             Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
-                        catch { }
+                        catch { return false; }
                         break;
                     case 4:
                         // Get Params File Version 4
@@ -255,14 +255,14 @@ namespace Updater
                                 true, false, false, true);
                             Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
-                        catch { }
+                        catch { return false; }
                         break;
                     case 5:
                         try
                         {
                             System.IO.File.Copy(stSource, Program.USBFolder + "\\Backup\\Params.xml");
                         }
-                        catch { }
+                        catch { return false; }
                         break;
                 }
                 // Delete the PRE Params
@@ -279,6 +279,7 @@ namespace Updater
                     }
                 }
             }
+            return true;
         }
 
         // Helper Function that extracts the value of an XML Node
