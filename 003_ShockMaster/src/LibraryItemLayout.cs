@@ -75,7 +75,8 @@ namespace ShockMaster.Screens.Library
                     int top = this.ClientArea.Top;
                     int y = this.ClientArea.Top;
                     
-                    e.Graphics.DrawLine(new Pen(Application.Style.BackGrndColor3, 1), left, top, right, y);
+                    using (Pen pen = new Pen(Application.Style.BackGrndColor3, 1))
+                        e.Graphics.DrawLine(pen, left, top, right, y);
                 }
                 if (m_drawBottomLine)
                 {
@@ -84,7 +85,8 @@ namespace ShockMaster.Screens.Library
                     int y = this.ClientArea.Bottom;
                     int bottom = this.ClientArea.Bottom;
 
-                    e.Graphics.DrawLine(new Pen(Application.Style.BackGrndColor3, 1), left, y, right, bottom);
+                    using (Pen pen = new Pen(Application.Style.BackGrndColor3, 1))
+                        e.Graphics.DrawLine(pen, left, y, right, bottom);
                 }
             }
 
@@ -126,6 +128,8 @@ namespace ShockMaster.Screens.Library
         {
             if (m_selected && m_text.IsTruncated)
             {
+                if (m_popupTimer != null)
+                    m_popupTimer.Dispose();
                 m_popupTimer = new Timer();
                 m_popupTimer.Interval = 1000;
                 m_popupTimer.Enabled = true;

@@ -1,6 +1,8 @@
 using System.Drawing;
+using System.Reflection;
 using GLib.UI;
 using ShockMaster.Screens.Controls;
+using ShockMaster.Screens.Library;
 using Xunit;
 
 namespace ShockMaster.Tests
@@ -62,6 +64,37 @@ namespace ShockMaster.Tests
             pressure.StopSoftStart();
             Assert.False(pressure.SoftStart);
             Assert.Equal(2, pressure.Value);
+
+            // Started again while it runs, the ramp still ends at the set value.
+            pressure.StartSoftStart();
+            Ui.Wait(250);
+            pressure.StartSoftStart();
+            Ui.Wait(1000);
+            Assert.False(pressure.SoftStart);
+            Assert.Equal(2, pressure.Value);
+        }
+
+        [Fact]
+        public void ATruncatedLibraryItemShowsItsWholeNameOnlyWhileSelected()
+        {
+            FenrobexBox box = Ui.NewBox();
+            LibraryItemLayout item = new LibraryItemLayout();
+            box.Add(item);
+            item.Size = new Size(200, 50);
+            item.Text = "A name far too long for the width of this item";
+            GText popup = (GText)typeof(LibraryItemLayout).GetField("m_popupText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
+
+            item.Selected = true;
+            Ui.Wait(1200);
+            Assert.True(popup.Visible);
+            Assert.Equal(item.Text, popup.Text);
+
+            item.Selected = false;
+            item.Selected = true;
+            item.Selected = true;
+            item.Selected = false;
+            Ui.Wait(1200);
+            Assert.False(popup.Visible);
         }
     }
 }

@@ -254,6 +254,13 @@ namespace ShockMaster.Tests
             Ui.Click(box, Load);
             Ui.Click(box, 200, 224);
             Ui.Click(box, 300, 405);
+            // A free treatment: the applicator chosen sets its pressure limit.
+            Ui.Click(box, 300, 250);
+            Ui.Click(box, NextStep);
+            Ui.Click(box, 100, 222);
+            Ui.Click(box, NextStep);
+            Ui.Click(box, 370, 380);
+            Assert.Equal(30, ShockwaveModule.Pressure_Max);
             Ui.Click(box, Home);
             Ui.Click(box, BoxOk);
             Assert.True(main.MenuScreen.Visible);

@@ -229,6 +229,19 @@ namespace ShockMaster.Tests
             ShockwaveModule.HandleShockwaveModuleState();
             Assert.True(ShockwaveModule.CountEnable_Pending);
             ShockwaveModule.CountEnable_Pending = false;
+
+            // The standard handpiece on output 2 is refused the same way.
+            XmlData.XMLParameters.Params[0].HandpieceOutput2 = true;
+            ShockwaveModule.ResistorHP2 = 350;
+            ShockwaveModule.Inputs = 0;
+            ShockwaveModule.HandleShockwaveModuleState();
+            ShockwaveModule.Inputs = 2;
+            ShockwaveModule.HandleShockwaveModuleState();
+            Assert.True(warning.Active);
+            Assert.True(ShockwaveModule.BlockTherapy);
+            Assert.False(ShockwaveModule.CountEnable_Pending);
+            Ui.Click(box, 400, 330);
+            XmlData.XMLParameters.Params[0].HandpieceOutput2 = false;
             ShockwaveModule.HpRestriction = HpRestrictions.None;
             ShockwaveModule.Inputs = 0;
         }

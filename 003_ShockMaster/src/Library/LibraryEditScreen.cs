@@ -905,7 +905,12 @@ namespace ShockMaster.Screens.Library
                     DeleteSeqBox.Show();
                 }
                 else
+                {
+                    SetPressure();
+                    SetShocks();
+                    SetFrequency();
                     m_activeTab = index;
+                }
             }
             else
             {

@@ -170,7 +170,7 @@ namespace ShockMaster.Screens.Library
 
 			foreach(var sequence in sequences)
 			{
-				XmlData.XMLMergedIndications.Sequence.AddSequenceRow(archivedRow, 
+				XmlData.XMLArchivedIndications.Sequence.AddSequenceRow(archivedRow, 
 				                                   sequence.Name,
 				                                   sequence.Info,
 				                                   (ushort)sequence.Applicator1,

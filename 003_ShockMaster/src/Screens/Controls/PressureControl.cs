@@ -40,7 +40,9 @@ namespace ShockMaster.Screens.Controls
             if (m_minValue >= m_curValue)
                 return;
 
-            m_softStartTarget = m_curValue;
+            // Started again while running, the ramp keeps the value that was set.
+            if (!m_softStart)
+                m_softStartTarget = m_curValue;
             m_softStartLevel = m_minValue;
             m_softStart = true;
             Value = m_minValue;

@@ -416,7 +416,7 @@ namespace ShockMaster.Screens.Patients
         private void m_list20_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Get
-            TreatmentRow indication = (TreatmentRow)m_list20.SelectedItem.Object;
+            TreatmentRow indication = (m_list20.SelectedIndex == -1) ? null : (TreatmentRow)m_list20.SelectedItem.Object;
 
             // Clear
             m_list21.Clear();
@@ -425,7 +425,7 @@ namespace ShockMaster.Screens.Patients
             // Fill treatment
             foreach(TreatmentRow treatmentRow in m_patient.GetTreatmentRows())
             {
-                if (treatmentRow.Name == indication.Name && treatmentRow.LeftSide == indication.LeftSide)
+                if (indication != null && treatmentRow.Name == indication.Name && treatmentRow.LeftSide == indication.LeftSide)
                 {
                     // Info
                     String info = "" + treatmentRow.Date.Day + "-" + treatmentRow.Date.Month + "-" + treatmentRow.Date.Year + "    " + treatmentRow.Date.ToString("HH:mm") + "    " + XmlData.SelectedLanguage.VasScore_txt + ": " + treatmentRow.Vas;

@@ -407,7 +407,72 @@ namespace ShockMaster
                 }
             }
 
+            // The handpiece on output 2 is checked against the restriction as the one on output 1
+            bool CheckFailed_HP2 = false;
             if ((CurrentHPbuttonState_2 == true) && (PreviousHPbuttonState_2 == false) && (!Update_ShockCounter_HP2_Pending) && (Globals.EnableStartStopTrig) && XmlData.XMLParameters.Params[0].HandpieceOutput2)
+            {
+                switch (Output_2)
+                {
+                    case Output_Connected_HP.Standard:
+                        if (XmlData.XMLMergedIndications.SelectedIndication == null && XmlData.XMLPatients.SelectedPatient == null && Set_Pressure < Pressure_Standard_Min)
+                        {
+                            CheckFailed_HP2 = true;
+                            DisplayWrongHpMessageBox(XmlData.SelectedLanguage.ConnectShortHpMsg_txt);
+                        }
+                        else
+                        {
+                            if (HpRestriction == HpRestrictions.StandardOrShort || HpRestriction == HpRestrictions.None)
+                            {
+                                CheckFailed_HP2 = false;
+                            }
+                            else
+                            {
+                                CheckFailed_HP2 = true;
+                                if (HpRestriction == HpRestrictions.Short)
+                                {
+                                    DisplayWrongHpMessageBox(XmlData.SelectedLanguage.ConnectShortHpMsg_txt);
+                                }
+                                else
+                                {
+                                    DisplayWrongHpMessageBox(XmlData.SelectedLanguage.ConnectVActorMsg_txt);
+                                }
+                            }
+                        }
+                        break;
+                    case Output_Connected_HP.Falcon:
+                        if (HpRestriction == HpRestrictions.Short || HpRestriction == HpRestrictions.StandardOrShort || HpRestriction == HpRestrictions.None)
+                        {
+                            CheckFailed_HP2 = false;
+                        }
+                        else
+                        {
+                            CheckFailed_HP2 = true;
+                            DisplayWrongHpMessageBox(XmlData.SelectedLanguage.ConnectVActorMsg_txt);
+                        }
+                        break;
+                    case Output_Connected_HP.Vactor:
+                        if (HpRestriction == HpRestrictions.VActor || HpRestriction == HpRestrictions.None)
+                        {
+                            CheckFailed_HP2 = false;
+                        }
+                        else
+                        {
+                            CheckFailed_HP2 = true;
+                            if (HpRestriction == HpRestrictions.Short)
+                            {
+                                DisplayWrongHpMessageBox(XmlData.SelectedLanguage.ConnectShortHpMsg_txt);
+                            }
+                            else
+                            {
+
+                                DisplayWrongHpMessageBox(XmlData.SelectedLanguage.ConnectStandardOrShortHpMsg_txt);
+                            }
+                        }
+                        break;
+                }
+            }
+
+            if ((CurrentHPbuttonState_2 == true) && (PreviousHPbuttonState_2 == false) && (!Update_ShockCounter_HP2_Pending) && (Globals.EnableStartStopTrig) && XmlData.XMLParameters.Params[0].HandpieceOutput2 && (!CheckFailed_HP2) && (!BlockTherapy))
             {
                 if (!CountEnable)
                 {

@@ -229,7 +229,7 @@ namespace ShockMaster.Screens.Treatment
             if (patient != null)
             {
                 TreatmentRow treatment = patient.SelectedTreatment;
-                
+                if (treatment == null) { return; }
                 if (treatment.Free_Mode) { this.UpdateFreeMode(treatment); }
                 else { this.UpdateTreatmentMode(treatment); }
             }
@@ -366,6 +366,7 @@ namespace ShockMaster.Screens.Treatment
 
                     ApplicatorRow row = (ApplicatorRow)button.Object;
                     XmlData.XMLPatients.SelectedPatient.SelectedTreatment.SelectedSequence.Applicator1 = (ushort)row.SoftwareIndex;
+                    ShockwaveModule.Pressure_Max = row.PressureLimit;
                     if (row.SoftwareIndex < 7)
                     {
                         ShockwaveModule.HpRestriction = HpRestrictions.StandardOrShort;
