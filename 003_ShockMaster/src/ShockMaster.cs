@@ -352,6 +352,7 @@ namespace ShockMaster
             Bitmap BMP = new Bitmap(width, height);
             Graphics g = Graphics.FromImage(BMP);
             g.DrawImage(source, new Rectangle(0, 0, width, height), new Rectangle(0, 0, source.Width, source.Height), GraphicsUnit.Pixel);
+            g.Dispose();
             return BMP;
         }
         public static Bitmap ScalePictureHeigth(Bitmap source, int width)
@@ -360,6 +361,7 @@ namespace ShockMaster
             Bitmap BMP = new Bitmap(width, height);
             Graphics g = Graphics.FromImage(BMP);
             g.DrawImage(source, new Rectangle(0, 0, width, height), new Rectangle(0, 0, source.Width, source.Height), GraphicsUnit.Pixel);
+            g.Dispose();
             return BMP;
         }
 

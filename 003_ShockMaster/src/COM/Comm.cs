@@ -132,7 +132,7 @@ namespace ShockMaster
           RS232CommunicationState = CommunicationState.Read_Answer;
           break;
         case CommunicationState.Read_Answer:
-          if (RS232Port.BytesToRead > RS232BufferSize) RS232Port.DiscardInBuffer();
+          if (RS232Port.BytesToRead > RS232BufferSize) { RS232Port.DiscardInBuffer(); Globals.CurrentRXMessageLength = 0; }
           else
           {
             Globals.CurrentRXMessageLength = RS232Port.BytesToRead;

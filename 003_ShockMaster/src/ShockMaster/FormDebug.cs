@@ -119,6 +119,7 @@ namespace ShockMaster
 			System.Diagnostics.Process ExplorerProcess = new System.Diagnostics.Process();
 			ExplorerProcess.StartInfo = ExplorerStartInfo;
 			ExplorerProcess.Start();
+			ExplorerProcess.Dispose();
 		}
 
 

@@ -402,11 +402,11 @@ namespace ShockMaster
                 sizeptr = e.MeasureString(s, f);
                 if (sizeptr.Width > Available_Space)
                 {
-                    s = s.Substring(0, (int)(s.Length * (Available_Space - e.MeasureString("...", f).Width) / sizeptr.Width));
+                    s = s.Substring(0, Math.Max(0, (int)(s.Length * (Available_Space - e.MeasureString("...", f).Width) / sizeptr.Width)));
                     Truncated = true;
                 }
             }
-            while (sizeptr.Width > Available_Space);
+            while (sizeptr.Width > Available_Space && s.Length > 0);
 
             if (Truncated)
                 s += "...";

@@ -177,6 +177,7 @@ namespace ShockMaster.Screens.Body
                     { Graphics g = Graphics.FromImage(Master.Image); 
             int bodyY = (Application.Style.MainScreen.Height - m_body.Height) / 2; 
             m_areaText[i].Width = (int)g.MeasureString(m_areaText[i].Text, m_areaText[i].Font).Width;
+            g.Dispose();
             m_areaText[i].Y = m_cords[i] - bodyY + 14; 
                         if (i < 5) 
                         { 

@@ -140,8 +140,8 @@ namespace ShockMaster.Screens.Controls
 			m_infoButton.Right = Right;
 			m_settingsButton.Right = (m_infoButton.Visible) ? m_infoButton.Left : Right;
 			m_searchButton.Right = (m_settingsButton.Visible) ? m_settingsButton.Left : (m_infoButton.Visible) ? m_infoButton.Left : Right; 
-			m_filterButton.Right = m_searchButton.Left;
-			m_archiveButton.Right = m_filterButton.Left;
+			m_filterButton.Right = (m_searchButton.Visible) ? m_searchButton.Left : m_searchButton.Right;
+			m_archiveButton.Right = (m_filterButton.Visible) ? m_filterButton.Left : m_filterButton.Right;
 			
 			// Title Logic
 						

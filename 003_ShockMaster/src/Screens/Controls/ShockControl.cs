@@ -80,7 +80,7 @@ namespace ShockMaster.Screens.Controls
             m_unitLabel.Width = m_labels.Width;
 
             m_maxShocks.X = (m_labels.Width - m_maxShocks.Width)/2;
-            m_maxShocks.Y = (m_labels.Height - m_maxShocks.Height)/2;
+            m_maxShocks.Y = (m_canvas.Height - m_maxShocks.Height)/2;
         }
         
         //Called before value is changed

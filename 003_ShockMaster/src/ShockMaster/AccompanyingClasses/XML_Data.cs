@@ -370,7 +370,8 @@ namespace ShockMaster
                     }
                     catch
                     {
-                        //continue
+                        //continue with the next file, without the rows of this one
+                        temp.Clear();
                     }
                 }
             }
@@ -397,7 +398,8 @@ namespace ShockMaster
                     }
                     catch
                     {
-                        //continue
+                        //continue with the next file, without the rows of this one
+                        temp.Clear();
                     }
                 }
             }
@@ -882,6 +884,7 @@ namespace ShockMaster
                 StreamReader Reader = new StreamReader(ManifestStream);
 
                 File = Reader.ReadToEnd();
+                Reader.Close();
             }
             catch { }
 

@@ -198,6 +198,7 @@ namespace ShockMaster
             string patientSearchPath = "";
             string patientMask="";
             string patientFile = "";
+            int result = 0;
 
             //First check if the device is connected
             if (!Directory.Exists(Globals.USBFolder))
@@ -287,7 +288,7 @@ namespace ShockMaster
                                     string fileName = currentFileName.Substring(lookForDir.Length);
                                     File.Copy(currentFileName, Globals.PatientsDir + fileName);
                                 }
-                                catch { }
+                                catch { result = -1; }
                                     break;
                         }
                         
@@ -301,7 +302,7 @@ namespace ShockMaster
 
             }
 
-            return 0;
+            return result;
         }
 
         /// <summary>
@@ -311,6 +312,7 @@ namespace ShockMaster
         {
             string patientSearchPath="";
             string patientMask="";
+            int result = 0;
 
             //First check if device is connected
             if (Directory.Exists(Globals.USBFolder) && Directory.Exists(Globals.PatientsArchiveDir))
@@ -369,14 +371,14 @@ namespace ShockMaster
                                 string fileName = currentFileName.Substring(lookForDir.Length);
                                 File.Copy(currentFileName, Globals.PatientsArchiveDir + fileName);
                             }
-                            catch { }
+                            catch { result = -1; }
                             break;
                     }
 
                 }
             }
 
-            return 0;
+            return result;
         }
 
         private void ImportPatientsV1(string patientFile,string destinationDir)

@@ -75,6 +75,23 @@ namespace ShockMaster
 			// Delete all subdirectories and
 			// their contained elements and the subdirectories themselves
 			string[] children =	Directory.GetDirectories(dir);	//files in curr folder
+			if (children.Length == 0)
+			{
+				// No subdirectories: delete the files of this directory
+				string[] files0 = Directory.GetFiles(dir);
+				for (int j = 0; j < files0.Length; ++j)
+				{
+					try
+					{
+						EnableFileAccess(files0[j]);
+						File.Delete(files0[j]);
+					}
+					catch (IOException)
+					{
+						continue; //Try to delete the next file
+					}
+				}
+			}
 			for (int i=0; i < children.Length; i++)
 			{
 
@@ -217,6 +234,7 @@ namespace ShockMaster
 			}
 			catch
 			{
+				sr.Close();
 				return -1;
 			}
 			

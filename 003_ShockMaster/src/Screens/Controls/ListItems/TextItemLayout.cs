@@ -39,6 +39,7 @@ namespace ShockMaster.Screens.Controls.ListItems
 					e.Graphics.DrawLine(ForePen,this.ClientArea.Left,this.ClientArea.Top,this.ClientArea.Right,this.ClientArea.Top);
 				if(m_drawBottomLine)
 					e.Graphics.DrawLine(ForePen,this.ClientArea.Left,this.ClientArea.Bottom,this.ClientArea.Right,this.ClientArea.Bottom);
+				ForePen.Dispose();
 			}
 		}
 

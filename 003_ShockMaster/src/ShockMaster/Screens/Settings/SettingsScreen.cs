@@ -912,6 +912,7 @@ namespace ShockMaster.Screens.Settings
 		private void PatientExport_Click(Object sender, MouseEventArgs e)
 		{
 			m_patientExportStatus.Visible	= false;
+			bool			copyFailed	= false;
 
 			if (Directory.Exists(Globals.USBFolder) && Directory.Exists(Globals.PatientsDir))
 			{
@@ -934,7 +935,8 @@ namespace ShockMaster.Screens.Settings
 					}
 					catch (Exception)
 					{
-						//--> No Action required.
+						//--> The export is reported as failed.
+						copyFailed = true;
 					}
 				} // end foreach
 			} // end if usbFolder
@@ -960,7 +962,8 @@ namespace ShockMaster.Screens.Settings
 					}
 					catch (Exception)
 					{
-						//--> No Action required.
+						//--> The export is reported as failed.
+						copyFailed = true;
 					}
 				} // end foreach
 			} // end if usbFolder
@@ -986,7 +989,8 @@ namespace ShockMaster.Screens.Settings
 					}
 					catch (Exception)
 					{
-						//--> No Action required.
+						//--> The export is reported as failed.
+						copyFailed = true;
 					}
 				} // end foreach
 			} // end if usbFolder
@@ -1012,12 +1016,13 @@ namespace ShockMaster.Screens.Settings
 					}
 					catch (Exception)
 					{
-						//--> No Action required.
+						//--> The export is reported as failed.
+						copyFailed = true;
 					}
 				} // end foreach
 			} // end if usbFolder
 
-			if (Directory.Exists(Globals.USBFolder))
+			if (Directory.Exists(Globals.USBFolder) && !copyFailed)
 			{
 				m_patientExportStatus.Visible	= true;
 				m_patientExportStatus.Image		= Bitmaps.MainPDB.GetImage("Pass", Bitmaps.ButtonState.Normal);

@@ -464,10 +464,10 @@ namespace ShockMaster.Screens.Treatment
             for (int i = XmlData.XMLTreatment.Applicator.Count - 1; i >= 0; i--)
             {
                 ApplicatorRow row = XmlData.XMLTreatment.Applicator[i];
-                Bitmap bitmap = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + row.Applicator1PicPath, true);
                 
                 if (XmlData.XMLTreatment.Applicator[i].SoftwareIndex == app1Index)
                 {
+                    Bitmap bitmap = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + row.Applicator1PicPath, true);
                     this.m_applicatorPic.AddImage(bitmap, row);
                     this.m_applicatorPic.Visible = true;
                 }
@@ -476,10 +476,10 @@ namespace ShockMaster.Screens.Treatment
             for (int i = XmlData.XMLTreatment.Applicator.Count - 1; i >= 0; i--)
             {
                 ApplicatorRow row = XmlData.XMLTreatment.Applicator[i];
-                Bitmap bitmap = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + row.Applicator1PicPath, true);
                
                 if (XmlData.XMLTreatment.Applicator[i].SoftwareIndex == app2Index)
                 {
+                    Bitmap bitmap = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + row.Applicator1PicPath, true);
                     this.m_applicatorPic.AddImage(bitmap, row);
                     this.m_applicatorPic.Visible = true;
                 }

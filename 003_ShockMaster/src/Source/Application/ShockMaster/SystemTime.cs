@@ -150,12 +150,12 @@ namespace ShockMaster
         {
             [MarshalAs(UnmanagedType.I4)]
             public int Bias;
-            [MarshalAs(UnmanagedType.LPWStr)]
+            [MarshalAs(UnmanagedType.Struct)]
             public CharStr32 StandardName;
             public SYSTEMTIME StandardDate;
             [MarshalAs(UnmanagedType.I4)]
             public int StandardBias;
-            [MarshalAs(UnmanagedType.LPWStr)]
+            [MarshalAs(UnmanagedType.Struct)]
             public CharStr32 DaylightName;
             public SYSTEMTIME DaylightDate;
             [MarshalAs(UnmanagedType.I4)]

@@ -456,9 +456,9 @@ namespace ShockMaster.Screens.Library
 			for(int i = appNum; i >= 0; i--)
 			{
 				ApplicatorRow fRow = XmlData.XMLTreatment.Applicator[i];
-				Bitmap apppic = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + fRow.Applicator1PicPath, true);
 				if (XmlData.XMLTreatment.Applicator[i].SoftwareIndex == app1Index)
 				{
+					Bitmap apppic = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + fRow.Applicator1PicPath, true);
 					m_applicatorPic.AddImage(apppic, fRow);
 					m_applicatorPic.Visible = true;
 				}
@@ -466,9 +466,9 @@ namespace ShockMaster.Screens.Library
 			for(int k = appNum; k >= 0; k--)
 			{
 				ApplicatorRow fRow = XmlData.XMLTreatment.Applicator[k];
-				Bitmap apppic = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + fRow.Applicator1PicPath, true);
 				if (XmlData.XMLTreatment.Applicator[k].SoftwareIndex == app2Index)
 				{
+					Bitmap apppic = Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + fRow.Applicator1PicPath, true);
 					m_applicatorPic.AddImage(apppic, fRow);
 					m_applicatorPic.Visible = true;
 				}

@@ -44,6 +44,7 @@ namespace ShockMaster.Screens.Patients
 					int y1=this.ClientArea.Top;
 					int y2=this.ClientArea.Top;
 					e.Graphics.DrawLine(ForePen,x1,y1,x2,y2);
+					ForePen.Dispose();
 				}
 
 				if(m_drawBottomLine)
@@ -55,6 +56,7 @@ namespace ShockMaster.Screens.Patients
 					int y1=this.ClientArea.Bottom;
 					int y2=this.ClientArea.Bottom;
 					e.Graphics.DrawLine(ForePen,x1,y1,x2,y2);
+					ForePen.Dispose();
 				}
 		
 			}

@@ -60,6 +60,8 @@ namespace ShockMaster.Screens.Controls
             }
 
             m_icon = m_style.NormalImage;
+            if (m_text != null)
+                UpdateControl();
 
             if (StyleChanged != null)
             {

@@ -123,8 +123,8 @@ namespace ShockMaster.Screens.Patients
             // First check if patient already exists
             foreach (Patients.PatientRow patient in XmlData.XMLPatients.Patient)
             {
-                if (patient.Last_Name == MainScreen.PatientEditScreen.LastName &&
-                    patient.First_Name == MainScreen.PatientEditScreen.FirstName)
+                if (patient.Last_Name.ToLower() == MainScreen.PatientEditScreen.LastName.ToLower() &&
+                    patient.First_Name.ToLower() == MainScreen.PatientEditScreen.FirstName.ToLower())
                 {
                     GButtonStyle buttonStyle = new GButtonStyle();
                     buttonStyle.NormalImage   = Bitmaps.MainPDB.GetImage("Cancel", Bitmaps.ButtonState.Normal);

@@ -282,7 +282,7 @@ namespace ShockMaster.Screens.Info
 			if (XmlData.XMLTreatment.SelectedApplicatorIndex == 0)
 			{
 				m_tTab10Prev.Visible = false;
-				m_tTab10Next.Visible = true;
+				m_tTab10Next.Visible = XmlData.XMLTreatment.NumOfApplicators > 1;
 			}
 			else if (XmlData.XMLTreatment.SelectedApplicatorIndex == XmlData.XMLTreatment.NumOfApplicators-1 )
 			{
