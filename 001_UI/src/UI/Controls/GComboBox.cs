@@ -160,6 +160,7 @@ namespace GLib.UI
                 return;
 
             Graphics g          = Graphics.FromImage(Master.Image);
+            int lineHeight      = (int)g.MeasureString("A", m_font).Height;
             foreach (ItemData item in m_items)
             {
                 SizeF size      = g.MeasureString(item.Text, m_font);
@@ -170,7 +171,7 @@ namespace GLib.UI
                     m_popupWidth = width;
                 }
 
-                m_popupTotalItems = m_popupHeight / (int)g.MeasureString("A", m_font).Height;
+                m_popupTotalItems = m_popupHeight / lineHeight;
             }
             g.Dispose();
         }
