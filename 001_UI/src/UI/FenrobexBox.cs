@@ -10,10 +10,10 @@ namespace GLib.UI
     public class FenrobexBox : PictureBox
     {
         #region Variables
-        //Contains a list of controls currently active within the game. .
+        //Contains the list of controls painted on the box.
         private List<GControl> m_controlList;
 
-        //Game variables
+        //Number of graphics changes
         private int m_count;
 
         //Contains a list of controls that can be focused (not all controls, but just those that take user input)
@@ -26,7 +26,7 @@ namespace GLib.UI
         private bool m_graphicsChanged;
 
         //Contains the screenshot touch zone
-        private Rectangle m_schreenShotTouchZone;
+        private Rectangle m_screenShotTouchZone;
 
         //Contains whether or not to take a screenshot and at what location
         private bool m_takeScreenShot;
@@ -89,8 +89,7 @@ namespace GLib.UI
         /// <param name="e"></param>
         private void ScreenShotTimer_Tick(object sender, EventArgs e)
         {
-            Timer timer = (Timer)sender;
-            timer.Enabled = false;
+            m_screenShotTimer.Enabled = false;
             m_screenShotWhiteScreen = false;
             Invalidate();
         }
@@ -140,7 +139,7 @@ namespace GLib.UI
         }
 
         /// <summary>
-        /// Adds a focusable control to the list of GControls currently active within the game.
+        /// Adds a focusable control to the list of GControls that take user input.
         /// </summary>
         /// <param name="control">GControl to add.</param>
         public void AddFocusableControl(GControl control)
@@ -161,12 +160,12 @@ namespace GLib.UI
         /// <param name="e">Event data.</param>
         private void Control_FocusedChanged(object sender, EventArgs e)
         {
-            GControl gameControl = (GControl)sender;
-            if (gameControl.Focused)
+            GControl focusedControl = (GControl)sender;
+            if (focusedControl.Focused)
             {
                 foreach(GControl control in m_focusableControl)
                 {
-                    if (!control.Equals(gameControl))
+                    if (!control.Equals(focusedControl))
                         control.Focused = false;
                 }
             }
@@ -225,7 +224,7 @@ namespace GLib.UI
                     if (m_modalPanel.Count > 0)
                     {
                         Rectangle modalRect = new Rectangle(ModalPanel.X, ModalPanel.Y, ModalPanel.Width, ModalPanel.Height);
-                        ((GPanel)(m_modalPanel.Last())).OnPaint(new PaintEventArgs(g, modalRect));
+                        m_modalPanel.Last().OnPaint(new PaintEventArgs(g, modalRect));
                     }
 
                     // Take screenshot if the system has requested a screenshot to be taken.
@@ -267,13 +266,13 @@ namespace GLib.UI
         }
 
         /// <summary>
-        /// Called when the size of FenrobexBox has changed. Store the schreen shot touch zone in the lower right corner.
+        /// Called when the size of FenrobexBox has changed. Store the screen shot touch zone in the lower right corner.
         /// </summary>
-        /// <param name="eventg">Need an event Args.</param>
-        protected override void OnResize(EventArgs eventg)
+        /// <param name="e">Event Args.</param>
+        protected override void OnResize(EventArgs e)
         {
-            base.OnResize(eventg);
-            m_schreenShotTouchZone = new Rectangle(Width - 20, Height - 20, 20, 20);
+            base.OnResize(e);
+            m_screenShotTouchZone = new Rectangle(Width - 20, Height - 20, 20, 20);
         }
 
         /// <summary>
@@ -286,7 +285,7 @@ namespace GLib.UI
             if (m_modalPanel.Count > 0)
             {
                 // Pass event on controls.
-                ((GPanel)(m_modalPanel.Last())).OnMouseEvent(e);
+                m_modalPanel.Last().OnMouseEvent(e);
             }
             else
             {
@@ -310,7 +309,7 @@ namespace GLib.UI
             if (m_modalPanel.Count > 0)
             {
                 // Pass event on controls
-                ((GPanel)(m_modalPanel.Last())).OnMouseUp(e);
+                m_modalPanel.Last().OnMouseUp(e);
             }
             else
             {
@@ -338,7 +337,7 @@ namespace GLib.UI
             if (m_modalPanel.Count > 0)
             {
                 // Pass event on controls
-                ((GPanel)(m_modalPanel.Last())).OnMouseDown(e);
+                m_modalPanel.Last().OnMouseDown(e);
             }
             else
             {
@@ -362,15 +361,14 @@ namespace GLib.UI
         /// <param name="e">Event Args.</param>
         protected override void OnClick(EventArgs e)
         {
-            Point mousePos = new Point(MousePosition.X, Control.MousePosition.Y);
-            Point pos = PointToClient(mousePos);
+            Point pos = PointToClient(MousePosition);
 
             // Modal panel  
             if (m_modalPanel.Count > 0)
             {
                 // Check and pass event on all focused controls
-                if (((GPanel)(m_modalPanel.Last())).HitTest(pos))
-                    ((GPanel)(m_modalPanel.Last())).OnClick(new MouseEventArgs(MouseButtons.None, 0, pos.X, pos.Y, 0));
+                if (m_modalPanel.Last().HitTest(pos))
+                    m_modalPanel.Last().OnClick(new MouseEventArgs(MouseButtons.None, 0, pos.X, pos.Y, 0));
             }
             else
             {
@@ -394,15 +392,14 @@ namespace GLib.UI
         /// <param name="e">Event Args.</param>
         protected override void OnDoubleClick(EventArgs e)
         {
-            Point mousePos = new Point(MousePosition.X, Control.MousePosition.Y);
-            Point pos = PointToClient(mousePos);
+            Point pos = PointToClient(MousePosition);
 
             // Modal panel  
             if (m_modalPanel.Count > 0)
             {
                 // Check and pass event on all focused controls
-                if (((GPanel)(m_modalPanel.Last())).HitTest(pos))
-                    ((GPanel)(m_modalPanel.Last())).OnDoubleClick(new MouseEventArgs(MouseButtons.None, 0, pos.X, pos.Y, 0));
+                if (m_modalPanel.Last().HitTest(pos))
+                    m_modalPanel.Last().OnDoubleClick(new MouseEventArgs(MouseButtons.None, 0, pos.X, pos.Y, 0));
             }
             else
             {
@@ -445,7 +442,7 @@ namespace GLib.UI
         {
             get
             {
-                return (GPanel)(m_modalPanel.Last());
+                return m_modalPanel.Last();
             }
             set
             {

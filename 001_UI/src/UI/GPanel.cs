@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace GLib.UI
 {
     /// <summary>
-    /// Panel Description (Used for managing In challenge panel structures...)
+    /// Modal popup panel: a header with the title, shown centred on its box above every other control.
     /// </summary>
     public class GPanel : GCanvas
     {
@@ -48,12 +48,12 @@ namespace GLib.UI
             m_title.MarginLeft = 5;
             m_title.TextAlignment = GContentAlignment.MiddleLeft;
             m_title.Text = "Title";
-            Add((GControl)m_title);
+            Add(m_title);
 
             // Set the borders.
             BorderStyle = BorderStyle.FixedSingle;//call before you set the designer width/height for the panel
 
-            // Temp variables.
+            // Default size.
             Width = 100;
             Height = 50;
         }
@@ -67,13 +67,10 @@ namespace GLib.UI
             if (Master == null)
                 Master = m_box;
 
-            // Calculate position.
-            int x = (((FenrobexBox)Master).Width - Width) / 2;
-            int y = (((FenrobexBox)Master).Height - Height) / 2;
+            // Centre the panel on the box.
+            X = (Master.Width - Width) / 2;
+            Y = (Master.Height - Height) / 2;
 
-            // Save position.
-            X = x;
-            Y = y;
 
             // Set the modal panel as this one.
             Master.ModalPanel = this;

@@ -209,157 +209,166 @@ namespace GLib.UI
             {
                 case GContentAlignment.BottomLeft:
                 case GContentAlignment.TopLeft:
-                    int X = m_padding;
-                    int Y1 = 0;
-                    int i = 0;
-                    for (int i2 = m_index; i2 < m_multiLineText.Length; i2++)
-                    {
-                        string Text = m_multiLineText[i2];
-                        m_textRectangle[i].Width = (int)(graph.MeasureString(Text, m_font).Width);
-                        m_textRectangle[i].Height = (int)(graph.MeasureString("A", m_font).Height);
-                        m_textRectangle[i].X = m_paintArea.X + X;
-                        m_textRectangle[i].Y = m_paintArea.Y + Y1;
-                        if (m_paintArea.Bottom > m_textRectangle[i].Bottom)
-                        {
-                            graph.DrawString(Text, m_font, brush, m_paintArea.X + X, m_paintArea.Y + Y1);
-                            Y1 += m_textRectangle[i].Height;
-                        }
-                        i++;
-                    }
-                    break;
-
-                case GContentAlignment.MiddleLeft:
-                    int total;
-                    total = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                {
                     int x = m_padding;
-                    int y2 = m_scrollActive ? 0 : (Height - total) / 2;
-                    int z = 0;
+                    int y = 0;
+                    int row = 0;
                     for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
                         string text = m_multiLineText[line];
-                        m_textRectangle[z].Width = (int)(graph.MeasureString(text, m_font).Width);
-                        m_textRectangle[z].Height = (int)(graph.MeasureString("A", m_font).Height);
-                        m_textRectangle[z].X = m_paintArea.X + x;
-                        m_textRectangle[z].Y = m_paintArea.Y + y2;
-                        if (m_paintArea.Bottom > m_textRectangle[z].Bottom)
+                        m_textRectangle[row].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[row].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[row].X = m_paintArea.X + x;
+                        m_textRectangle[row].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[row].Bottom)
                         {
-                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y2);
-                            y2 += m_textRectangle[z].Height;
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y);
+                            y += m_textRectangle[row].Height;
                         }
-                        z++;
+                        row++;
                     }
                     break;
+                }
+
+                case GContentAlignment.MiddleLeft:
+                {
+                    int total = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                    int x = m_padding;
+                    int y = m_scrollActive ? 0 : (Height - total) / 2;
+                    int row = 0;
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
+                    {
+                        string text = m_multiLineText[line];
+                        m_textRectangle[row].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[row].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[row].X = m_paintArea.X + x;
+                        m_textRectangle[row].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[row].Bottom)
+                        {
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y);
+                            y += m_textRectangle[row].Height;
+                        }
+                        row++;
+                    }
+                    break;
+                }
 
                 case GContentAlignment.BottomCenter:
                 case GContentAlignment.TopCenter:
-                    int X1 = m_padding;
-                    int Y2 = 0;
-                    int i3 = 0;
-                    for (int line = m_index; line < m_multiLineText.Length; line++)
-                    {
-                        string Text = m_multiLineText[line];
-                        X1 = (m_paintArea.Width - (int)(graph.MeasureString(Text, m_font).Width)) / 2;
-                        m_textRectangle[i3].Width = (int)(graph.MeasureString(Text, m_font).Width);
-                        m_textRectangle[i3].Height = (int)(graph.MeasureString("A", m_font).Height);
-                        m_textRectangle[i3].X = m_paintArea.X + X1;
-                        m_textRectangle[i3].Y = m_paintArea.Y + Y2;
-                        if (m_paintArea.Bottom > m_textRectangle[i3].Bottom)
-                        {
-                            graph.DrawString(Text, m_font, brush, m_paintArea.X + X1, m_paintArea.Y + Y2);
-                            Y2 += m_textRectangle[i3].Height;
-                        }
-                        i3++;
-                    }
-                    break;
-                case GContentAlignment.MiddleCenter:
-                    int total1;
-                    total1 = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
-                    int x1 = m_padding;
-                    int y = m_scrollActive ? 0 : (Height - total1) / 2;
-                    int z2 = 0;
+                {
+                    int x = m_padding;
+                    int y = 0;
+                    int row = 0;
                     for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
                         string text = m_multiLineText[line];
-                        x1 = (m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width)) / 2;
-                        m_textRectangle[z2].Width = (int)(graph.MeasureString(text, m_font).Width);
-                        m_textRectangle[z2].Height = (int)(graph.MeasureString("A", m_font).Height);
-                        m_textRectangle[z2].X = m_paintArea.X + x1;
-                        m_textRectangle[z2].Y = m_paintArea.Y + y;
-                        if (m_paintArea.Bottom > m_textRectangle[z2].Bottom)
+                        x = (m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width)) / 2;
+                        m_textRectangle[row].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[row].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[row].X = m_paintArea.X + x;
+                        m_textRectangle[row].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[row].Bottom)
                         {
-                            graph.DrawString(text, m_font, brush, m_paintArea.X + x1, m_paintArea.Y + y);
-                            y += m_textRectangle[z2].Height;
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y);
+                            y += m_textRectangle[row].Height;
                         }
-                        z2++;
+                        row++;
                     }
                     break;
+                }
+                case GContentAlignment.MiddleCenter:
+                {
+                    int total = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                    int x = m_padding;
+                    int y = m_scrollActive ? 0 : (Height - total) / 2;
+                    int row = 0;
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
+                    {
+                        string text = m_multiLineText[line];
+                        x = (m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width)) / 2;
+                        m_textRectangle[row].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[row].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[row].X = m_paintArea.X + x;
+                        m_textRectangle[row].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[row].Bottom)
+                        {
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y);
+                            y += m_textRectangle[row].Height;
+                        }
+                        row++;
+                    }
+                    break;
+                }
                 case GContentAlignment.BottomRight:
                 case GContentAlignment.TopRight:
-                    int X2 = m_padding;
-                    int Y3 = 0;
-                    int i4 = 0;
-                    for (int line = m_index; line < m_multiLineText.Length; line++)
-                    {
-                        string Text = m_multiLineText[line];
-                        X2 = m_paintArea.Width - (int)(graph.MeasureString(Text, m_font).Width) - m_padding;
-                        m_textRectangle[i4].Width = (int)(graph.MeasureString(Text, m_font).Width);
-                        m_textRectangle[i4].Height = (int)(graph.MeasureString("A", m_font).Height);
-                        m_textRectangle[i4].X = m_paintArea.X + X2;
-                        m_textRectangle[i4].Y = m_paintArea.Y + Y3;
-                        if (m_paintArea.Bottom > m_textRectangle[i4].Bottom)
-                        {
-                            graph.DrawString(Text, m_font, brush, m_paintArea.X + X2, m_paintArea.Y + Y3);
-                            Y3 += m_textRectangle[i4].Height;
-                        }
-                        i4++;
-                    }
-                    break;
-
-                case GContentAlignment.MiddleRight:
-                    int total2;
-                    total2 = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
-                    int x3 = m_padding;
-                    int y3 = m_scrollActive ? 0 : (Height - total2) / 2;
-                    int z3 = 0;
+                {
+                    int x = m_padding;
+                    int y = 0;
+                    int row = 0;
                     for (int line = m_index; line < m_multiLineText.Length; line++)
                     {
                         string text = m_multiLineText[line];
-                        x3 = m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width) - m_padding;
-                        m_textRectangle[z3].Width = (int)(graph.MeasureString(text, m_font).Width);
-                        m_textRectangle[z3].Height = (int)(graph.MeasureString("A", m_font).Height);
-                        m_textRectangle[z3].X = m_paintArea.X + x3;
-                        m_textRectangle[z3].Y = m_paintArea.Y + y3;
-                        if (m_paintArea.Bottom > m_textRectangle[z3].Bottom)
+                        x = m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width) - m_padding;
+                        m_textRectangle[row].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[row].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[row].X = m_paintArea.X + x;
+                        m_textRectangle[row].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[row].Bottom)
                         {
-                            graph.DrawString(text, m_font, brush, m_paintArea.X + x3, m_paintArea.Y + y3);
-                            y3 += m_textRectangle[z3].Height;
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y);
+                            y += m_textRectangle[row].Height;
                         }
-                        z3++;
+                        row++;
                     }
                     break;
+                }
+
+                case GContentAlignment.MiddleRight:
+                {
+                    int total = m_multiLineText.Length * (int)graph.MeasureString("A", m_font).Height;
+                    int x = m_padding;
+                    int y = m_scrollActive ? 0 : (Height - total) / 2;
+                    int row = 0;
+                    for (int line = m_index; line < m_multiLineText.Length; line++)
+                    {
+                        string text = m_multiLineText[line];
+                        x = m_paintArea.Width - (int)(graph.MeasureString(text, m_font).Width) - m_padding;
+                        m_textRectangle[row].Width = (int)(graph.MeasureString(text, m_font).Width);
+                        m_textRectangle[row].Height = (int)(graph.MeasureString("A", m_font).Height);
+                        m_textRectangle[row].X = m_paintArea.X + x;
+                        m_textRectangle[row].Y = m_paintArea.Y + y;
+                        if (m_paintArea.Bottom > m_textRectangle[row].Bottom)
+                        {
+                            graph.DrawString(text, m_font, brush, m_paintArea.X + x, m_paintArea.Y + y);
+                            y += m_textRectangle[row].Height;
+                        }
+                        row++;
+                    }
+                    break;
+                }
             }
             brush.Dispose();
         }
         protected virtual void PaintScrollUp(Graphics g)
         {
-            Point[] m_poly = new Point[] {
+            Point[] polygon = new Point[] {
                 new Point(m_scrollUpRectangle.X + m_scrollUpRectangle.Height / 2, m_scrollUpRectangle.Y),
                 new Point(m_scrollUpRectangle.Right - (int)(m_scrollUpRectangle.Width * 0.1), m_scrollUpRectangle.Bottom),
                 new Point(m_scrollUpRectangle.X + m_scrollUpRectangle.Height / 2, m_scrollUpRectangle.Bottom - (int)(m_scrollUpRectangle.Height * 0.2)),
                 new Point(m_scrollUpRectangle.Left + (int)(m_scrollUpRectangle.Width * 0.1), m_scrollUpRectangle.Bottom)
             };
-            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { g.FillPolygon(brush, m_poly); }
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { g.FillPolygon(brush, polygon); }
 
         }
         protected virtual void PaintScrollDown(Graphics g)
         {
-            Point[] m_poly = new Point[] {
+            Point[] polygon = new Point[] {
                 new Point(m_scrollDownRectangle.Left + (int)(m_scrollDownRectangle.Width*0.1), m_scrollDownRectangle.Top),
                 new Point(m_scrollDownRectangle.Left + m_scrollDownRectangle.Width/2 ,m_scrollDownRectangle.Top + (int)(m_scrollDownRectangle.Height*0.2)),
                 new Point(m_scrollDownRectangle.Right - (int)(m_scrollDownRectangle.Width*0.1), m_scrollDownRectangle.Top),
                 new Point(m_scrollDownRectangle.Left + m_scrollDownRectangle.Width/2 ,m_scrollDownRectangle.Bottom)
             };
-            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { g.FillPolygon(brush, m_poly); }
+            using (SolidBrush brush = new SolidBrush(this.ForeColor)) { g.FillPolygon(brush, polygon); }
         }
         public virtual void ScrollUp()
         {

@@ -68,7 +68,6 @@ namespace GLib.Util
 				return;
 
 			m_isPowerfull		= true;
-			m_laps				= null;
 			m_laps				= new List<long>(INITIAL_LAP_LIST_SIZE);
 		}
 

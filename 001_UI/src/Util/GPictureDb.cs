@@ -17,14 +17,14 @@ namespace GLib.Util
         #endregion Attributes
 
         #region Contructors
-        public GPictureDb(Enum enumuration, string path)
+        public GPictureDb(Enum anyState, string path)
         {
             m_db = new Dictionary<string, Dictionary<Enum, Image>>();
 
             m_states = new List<Enum>();
-            foreach (FieldInfo fieldInfo in enumuration.GetType().GetFields(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Static))
+            foreach (FieldInfo fieldInfo in anyState.GetType().GetFields(BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.Static))
             {
-                m_states.Add((Enum)fieldInfo.GetValue(enumuration));
+                m_states.Add((Enum)fieldInfo.GetValue(anyState));
             }
 
             m_path = path;
@@ -34,9 +34,9 @@ namespace GLib.Util
         #endregion Contructors
 
         #region Methods
-        public Image GetImage(string key, Enum enumuration)
+        public Image GetImage(string key, Enum state)
         {
-            try { return m_db[key.ToLower()][enumuration]; }
+            try { return m_db[key.ToLower()][state]; }
             catch{}
             return null;
         }
@@ -50,20 +50,20 @@ namespace GLib.Util
                 string[] parts = name.Split(new char[] { '_', '.' });
                 if (parts.Count() == 3)
                 {
-                    foreach (Enum enumuration in m_states)
+                    foreach (Enum state in m_states)
                     {
-                        if (parts[1].ToLower() == enumuration.ToString().ToLower())
+                        if (parts[1].ToLower() == state.ToString().ToLower())
                         {
                             try
                             {
                                 Dictionary<Enum, Image> value = m_db[parts[0].ToLower()];
-                                value[enumuration] = new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar));
+                                value[state] = new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar));
                                 break;
                             }
                             catch
                             {
                                 Dictionary<Enum, Image> value = new Dictionary<Enum, Image>();
-                                value.Add(enumuration, new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar)));
+                                value.Add(state, new Bitmap(fileName.Replace('\\', Path.DirectorySeparatorChar)));
 
                                 m_db.Add(parts[0].ToLower(), value);
                                 break;

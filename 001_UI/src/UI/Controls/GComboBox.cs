@@ -38,7 +38,7 @@ namespace GLib.UI
 
         private bool                    m_popupVisible;
 
-        private int                     initialWidth = 0;
+        private int                     m_initialWidth = 0;
 
         private bool                    m_autoSize;
 
@@ -59,12 +59,12 @@ namespace GLib.UI
 
         public GComboBox()
         {
-            InitialiazeComponents();
+            InitializeComponents();
         }
         #endregion
 
         #region methods
-        private void InitialiazeComponents()
+        private void InitializeComponents()
         {
             m_scrollButtonUp.Size   = m_scrollButtonSize;
             m_scrollButtonDown.Size = m_scrollButtonSize;
@@ -79,9 +79,9 @@ namespace GLib.UI
         {
             m_items.Add(new ItemData(item, data, m_items.Count));
 
-            if (initialWidth == 0)
+            if (m_initialWidth == 0)
             {
-                initialWidth = this.Width;
+                m_initialWidth = this.Width;
             }
 
             UpdatePopupSize();
@@ -140,9 +140,9 @@ namespace GLib.UI
             // Paint Nav Rectangle
             Rectangle navBar = new Rectangle(location.X, location.Y, 10, height);
 
-            int rectigleSize = 5;
+            int rectangleSize = 5;
 
-            int width = 2 * rectigleSize;
+            int width = 2 * rectangleSize;
             Size navButtonSize = new Size(width, width);
 
             Point point = navBar.Location;
@@ -211,9 +211,7 @@ namespace GLib.UI
                 {
                     if(item.Visible)
                     {
-                        Rectangle bounds = item.Bounds;
-
-                        if(bounds.Contains(new Point(e.X, e.Y)))
+                        if(item.Bounds.Contains(new Point(e.X, e.Y)))
                         {
                             m_selectedItem          = item;
                             this.Text               = item.Text;
@@ -263,18 +261,18 @@ namespace GLib.UI
             SizeF size      = g.MeasureString(SelectedItem.Text, m_font);
             int width       = (int)size.Width;
 
-            if (initialWidth == 0)
+            if (m_initialWidth == 0)
             {
-                initialWidth = this.Width;
+                m_initialWidth = this.Width;
             }
 
-            if (width > initialWidth)
+            if (width > m_initialWidth)
             {
                 this.Width = width + 10;
             }
             else
             {
-                this.Width = initialWidth;
+                this.Width = m_initialWidth;
             }
 
             base.OnPaint(e);
@@ -282,12 +280,12 @@ namespace GLib.UI
             if (!m_popupVisible)
                 return;
 
-            int width_ = m_autoSize ? m_popupWidth + 10 : this.Width;
+            int popupWidth = m_autoSize ? m_popupWidth + 10 : this.Width;
 
-            m_scrollButtonUp.X   = m_paintArea.Left   + width_;
+            m_scrollButtonUp.X   = m_paintArea.Left   + popupWidth;
             m_scrollButtonUp.Y   = m_paintArea.Bottom;
             
-            m_scrollButtonDown.X = m_paintArea.Left   + width_;
+            m_scrollButtonDown.X = m_paintArea.Left   + popupWidth;
             m_scrollButtonDown.Y = m_paintArea.Bottom + m_popupHeight;
                         
             PaintScrollBar(g);

@@ -20,10 +20,10 @@ namespace GLib.UI
 		
 		public GLabel() 
 		{
-			InitialiazeComponents();
+			InitializeComponents();
 		}
 
-		private void InitialiazeComponents()
+		private void InitializeComponents()
 		{
 		}
 
@@ -80,7 +80,7 @@ namespace GLib.UI
 			{ 
 				m_backColor = value;
 				if(Master != null)
-					((Control)Master).Invalidate();
+					Master.Invalidate();
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace GLib.UI
 			{ 
 				m_foreColor = value;
 				if(Master != null)
-					((Control)Master).Invalidate();
+					Master.Invalidate();
 			}
 		}
 		

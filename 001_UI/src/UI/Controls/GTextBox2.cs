@@ -16,7 +16,7 @@ namespace GLib.UI
         public GTextBox2()
 		{
 			m_textBox			= new TextBox();
-			m_textBox.LostFocus += new EventHandler(m_textBox_LostFocus);
+			m_textBox.LostFocus += new EventHandler(TextBox_LostFocus);
 			m_textBox.BorderStyle = BorderStyle.None;
 		}
 
@@ -24,7 +24,7 @@ namespace GLib.UI
 		{
 			m_textBox			= new TextBox();
 			m_textBox.BorderStyle = BorderStyle.None;
-			m_textBox.LostFocus += new EventHandler(m_textBox_LostFocus);
+			m_textBox.LostFocus += new EventHandler(TextBox_LostFocus);
 			m_textBox.Text	= text;
 		}
 
@@ -32,13 +32,13 @@ namespace GLib.UI
 		{
 			m_textBox			= new TextBox();
 			m_textBox.BorderStyle = BorderStyle.None;
-			m_textBox.LostFocus += new EventHandler(m_textBox_LostFocus);
+			m_textBox.LostFocus += new EventHandler(TextBox_LostFocus);
 			m_textBox.Text	= text;
 			this.Width			= Width;
 			this.Height			= Height;
 		}
 
-		private void m_textBox_LostFocus(object sender, EventArgs e)
+		private void TextBox_LostFocus(object sender, EventArgs e)
 		{
 			if(Focused == true)
 				m_textBox.Focus();
@@ -46,9 +46,9 @@ namespace GLib.UI
 
 		public override void OnMasterChanged(EventArgs e)
 		{
-			if(Master != null && ((Control)Master).Parent != null && ((Control)Master).Parent.GetType().IsSubclassOf(typeof(Form)))
+			if(Master != null && Master.Parent != null && Master.Parent.GetType().IsSubclassOf(typeof(Form)))
 			{
-				m_winForm = (Form)((Control)Master).Parent;
+				m_winForm = (Form)Master.Parent;
 				m_winForm.Controls.Add(m_textBox);
 				m_textBox.BringToFront();
 			}

@@ -53,11 +53,11 @@ namespace GLib.UI.Keyboard
         /// </summary>
         private void InitializeKeys()
         {
-            int x0 = m_style.KeySize.Width + 0;
-            int x0Large = (int)((float)m_style.KeySize.Width * 1.5f);
-            int x0XLarge = (int)((float)m_style.KeySize.Width * 3.5f) + 2;
+            int x0 = m_style.KeySize.Width;
+            int x0Large = (int)(m_style.KeySize.Width * 1.5f);
+            int x0XLarge = (int)(m_style.KeySize.Width * 3.5f) + 2;
 
-            int y0 = m_style.KeySize.Height + 0;
+            int y0 = m_style.KeySize.Height;
 
             Point loc = new Point(0, 0);
 
@@ -241,7 +241,7 @@ namespace GLib.UI.Keyboard
                         m_board1Row4Keys[i].Name = "Cancel";
                         m_board1Row4Keys[i].Size = new Size(x0Large, y0);
                         m_board1Row4Keys[i].Location = loc;
-                        m_board1Row4Keys[i].Click += new MouseEventHandler(GKeyBoard_Cancel_Click);
+                        m_board1Row4Keys[i].Click += new MouseEventHandler(GKeyboard_Cancel_Click);
                         GKeyStyle cancelKeyStyle = m_board1Row4Keys[i].Style;
                         cancelKeyStyle.Button = m_style.Cancel;
                         m_board1Row4Keys[i].Style = cancelKeyStyle;
@@ -305,7 +305,7 @@ namespace GLib.UI.Keyboard
         /// <summary>
         /// Fired when the CANCEL key is clicked
         /// </summary>
-        private void GKeyBoard_Cancel_Click(object sender, MouseEventArgs e)
+        private void GKeyboard_Cancel_Click(object sender, MouseEventArgs e)
         {
             OnCancelClicked(new EventArgs());
         }
@@ -389,7 +389,6 @@ namespace GLib.UI.Keyboard
         /// </summary>
         private void GKeyboard_EnterKey_Click(object sender, MouseEventArgs e)
         {
-            GKey key = (GKey)sender;
             m_text += '\n';
             OnTextChanged(new EventArgs());
         }
@@ -536,20 +535,20 @@ namespace GLib.UI.Keyboard
             for (int i = 0; i < row1Keys.GetLength(1); i++) m_board1Row1Keys[i].Character = row1Keys[(int)state, i];
             if (state == GKeyboardState.Normal)
             {
-                char[] additionalRow1Key2 = new char[] { 'á', 'ä', 'â', 'à', 'æ', 'ã', 'å', 'ā' };
-                m_board1Row1Keys[0].AddChar(additionalRow1Key2);
+                char[] additionalRow1Key1 = new char[] { 'á', 'ä', 'â', 'à', 'æ', 'ã', 'å', 'ā' };
+                m_board1Row1Keys[0].AddChar(additionalRow1Key1);
 
-                char[] additionalRow1Key4 = new char[] { 'é', 'ë', 'ê', 'è', 'ę', 'ė', 'ē' };
-                m_board1Row1Keys[2].AddChar(additionalRow1Key4);
+                char[] additionalRow1Key3 = new char[] { 'é', 'ë', 'ê', 'è', 'ę', 'ė', 'ē' };
+                m_board1Row1Keys[2].AddChar(additionalRow1Key3);
 
-                char[] additionalRow1Key8 = new char[] { 'ú', 'ü', 'û', 'ù', 'ū' };
-                m_board1Row1Keys[6].AddChar(additionalRow1Key8);
+                char[] additionalRow1Key7 = new char[] { 'ú', 'ü', 'û', 'ù', 'ū' };
+                m_board1Row1Keys[6].AddChar(additionalRow1Key7);
 
-                char[] additionalRow1Key9 = new char[] { 'í', 'ï', 'ì', 'î', 'į', 'ī' };
-                m_board1Row1Keys[7].AddChar(additionalRow1Key9);
+                char[] additionalRow1Key8 = new char[] { 'í', 'ï', 'ì', 'î', 'į', 'ī' };
+                m_board1Row1Keys[7].AddChar(additionalRow1Key8);
 
-                char[] additionalRow1Key10 = new char[] { 'ó', 'ö', 'ô', 'ò', 'õ', 'œ', 'ø', 'ō' };
-                m_board1Row1Keys[8].AddChar(additionalRow1Key10);
+                char[] additionalRow1Key9 = new char[] { 'ó', 'ö', 'ô', 'ò', 'õ', 'œ', 'ø', 'ō' };
+                m_board1Row1Keys[8].AddChar(additionalRow1Key9);
             }
 
             // ROW 2
@@ -610,8 +609,8 @@ namespace GLib.UI.Keyboard
                 {
                     if (c.GetType().Equals(typeof(GKey)))
                     {
-                        GKey g = (GKey)c;
-                        if (g.PopupVisible && g.HitTest(new Point(e.X, e.Y)))
+                        GKey key = (GKey)c;
+                        if (key.PopupVisible && key.HitTest(new Point(e.X, e.Y)))
                         {
                             c.OnMouseEvent(e);
                             return;
@@ -630,8 +629,8 @@ namespace GLib.UI.Keyboard
                 {
                     if (c.GetType().Equals(typeof(GKey)))
                     {
-                        GKey g = (GKey)c;
-                        if (g.PopupVisible && g.HitTest(new Point(e.X, e.Y)))
+                        GKey key = (GKey)c;
+                        if (key.PopupVisible && key.HitTest(new Point(e.X, e.Y)))
                         {
                             c.OnMouseDown(e);
                             return;
@@ -651,8 +650,8 @@ namespace GLib.UI.Keyboard
                 {
                     if (c.GetType().Equals(typeof(GKey)))
                     {
-                        GKey g = (GKey)c;
-                        if (g.PopupVisible && g.HitTest(new Point(e.X, e.Y)))
+                        GKey key = (GKey)c;
+                        if (key.PopupVisible && key.HitTest(new Point(e.X, e.Y)))
                         {
                             c.OnMouseUp(e);
                             return;

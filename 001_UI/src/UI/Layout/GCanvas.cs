@@ -15,7 +15,7 @@ namespace GLib.UI.Layout
         protected List<Point> m_controlLocations = new List<Point>();
 
         // Internal loop prevention while propagating absolute location.
-        protected bool m_ingoreLoctionChange;
+        protected bool m_ignoreLocationChange;
 
         /// <summary>
         /// Clean memory.
@@ -53,14 +53,14 @@ namespace GLib.UI.Layout
         private void Control_LocationChanged(object sender, EventArgs e)
         {
             // Ignore internal location change.
-            if (m_ingoreLoctionChange)
+            if (m_ignoreLocationChange)
                 return;
 
             // Find control location changed
             GControl ctrl = (GControl)sender;
 
             // Ignore next location changes.
-            m_ingoreLoctionChange = true;
+            m_ignoreLocationChange = true;
 
             // Search control 
             for (int i = 0; i < m_controlList.Count; i++)
@@ -75,7 +75,7 @@ namespace GLib.UI.Layout
             }
 
             // Re-start detection location changes.
-            m_ingoreLoctionChange = false;
+            m_ignoreLocationChange = false;
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace GLib.UI.Layout
         public override void OnLocationChanged(EventArgs e)
         {
             // Ignore next location changes.
-            m_ingoreLoctionChange = true;
+            m_ignoreLocationChange = true;
 
             // Compute absolute locations of each control.
             for (int i = 0; i < m_controlList.Count; i++)
@@ -99,7 +99,7 @@ namespace GLib.UI.Layout
             base.OnLocationChanged(e);
 
             // Re-enable location changes. 
-            m_ingoreLoctionChange = false;
+            m_ignoreLocationChange = false;
         }
 
 
@@ -110,7 +110,7 @@ namespace GLib.UI.Layout
         public override void OnPaint(PaintEventArgs e)
         {
             // Ignore next location changes.
-            m_ingoreLoctionChange = true;
+            m_ignoreLocationChange = true;
 
             // Parent behavior.
             base.OnPaint(e);
@@ -123,7 +123,7 @@ namespace GLib.UI.Layout
             }
 
             // Re-enable location changes. 
-            m_ingoreLoctionChange = false;
+            m_ignoreLocationChange = false;
         }
     }
 }

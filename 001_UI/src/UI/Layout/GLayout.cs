@@ -56,11 +56,11 @@ namespace GLib.UI.Layout
             control.Parent = this;
 
             // Sync master.
-            control.Master = (this.Master);
+            control.Master = Master;
 
             control.SizeChanged += new EventHandler(OnControlSizeChanged);
 
-            // Add image list to content list
+            // Add the control to the list.
             m_controlList.Add(control);
 
             // Update master focusable control list.
@@ -187,11 +187,7 @@ namespace GLib.UI.Layout
         /// <returns>True if point is insinde the control.</returns>
         public override bool HitTest(Point point)
         {
-            bool ret = false;
-            if (ClientArea.Contains(point))
-                return true;
-
-            return ret;
+            return ClientArea.Contains(point);
         }
 
         /// <summary>
@@ -203,9 +199,9 @@ namespace GLib.UI.Layout
             foreach (GControl control in m_controlList)
             {
                 // Synchronize with layout
-                control.Master = (Master);
+                control.Master = Master;
 
-                // Synchronize zOrdering with layout.
+                // Register the focusable controls with the master.
                 if (Master != null) Master.AddFocusableControl(control);
             }
             base.OnMasterChanged(e);

@@ -123,10 +123,10 @@ namespace GLib.UI
 					width = control.ClientArea.Width;
 				}
 
-				int backgroundLeftlimit = (m_backgroundImage.Left + m_sliderImage.Width / 2) + 2;
-				int backgroundRighttlimit = (m_backgroundImage.Right - m_sliderImage.Width / 2) - 2;
+				int backgroundLeftLimit = (m_backgroundImage.Left + m_sliderImage.Width / 2) + 2;
+				int backgroundRightLimit = (m_backgroundImage.Right - m_sliderImage.Width / 2) - 2;
 
-				int sliderPosition = Convert.ToInt16(FirstDegreeFnc(Value, m_minimum, m_maximum, backgroundLeftlimit, backgroundRighttlimit));
+				int sliderPosition = Convert.ToInt16(FirstDegreeFnc(Value, m_minimum, m_maximum, backgroundLeftLimit, backgroundRightLimit));
 				m_sliderImage.X = sliderPosition - m_sliderImage.Width / 2;
 				m_sliderImage.Y = m_backgroundImage.Y + (m_backgroundImage.Height - m_sliderImage.Height) / 2;
 				m_sliderImage.OnPaint(e);
