@@ -24,7 +24,7 @@ namespace Updater
         {
             this.InitializeComponent();
             this.StartUpTimer.Enabled = true;
-            if (Program.Current_UController_Type == 0x411fc09)
+            if (Program.Current_UController_Type == 68287497)
             {
                 Program.FlashFolder = @"\FlashDisk";
                 Program.USBFolder = @"\USB HD";
@@ -53,47 +53,47 @@ namespace Updater
             this.Title = new Label();
             this.Label = new Label();
             this.StartUpTimer = new Timer();
-            base.SuspendLayout();
-            this.progressBar.Location = new Point(150, 0xb2);
+            this.SuspendLayout();
+            this.progressBar.Location = new Point(150, 178);
             this.progressBar.Maximum = 10;
             this.progressBar.Name = "progressBar";
-            this.progressBar.Size = new Size(0xe5, 14);
+            this.progressBar.Size = new Size(229, 14);
             this.progressBar.Visible = false;
             this.Background.Image = (Image) resources.GetObject("Background.Image");
             this.Background.Location = new Point(15, 15);
             this.Background.Name = "Background";
             this.Background.Size = new Size(370, 190);
-            this.Title.BackColor = Color.FromArgb(0x4a, 0x55, 0x6f);
+            this.Title.BackColor = Color.FromArgb(74, 85, 111);
             this.Title.Font = new Font("Tahoma", 12f, FontStyle.Bold);
             this.Title.ForeColor = Color.White;
-            this.Title.Location = new Point(0x15, 0x15);
+            this.Title.Location = new Point(21, 21);
             this.Title.Name = "Title";
-            this.Title.Size = new Size(0x132, 20);
+            this.Title.Size = new Size(306, 20);
             this.Title.Text = "Shockmaster 500    V6.0.3";
             this.Label.BackColor = Color.White;
             this.Label.Font = new Font("Tahoma", 14f, FontStyle.Regular);
-            this.Label.ForeColor = Color.FromArgb(50, 0x40, 5);
-            this.Label.Location = new Point(150, 0x37);
+            this.Label.ForeColor = Color.FromArgb(50, 64, 5);
+            this.Label.Location = new Point(150, 55);
             this.Label.Name = "Label";
-            this.Label.Size = new Size(0xe5, 120);
-            this.StartUpTimer.Interval = 0x3e8;
+            this.Label.Size = new Size(229, 120);
+            this.StartUpTimer.Interval = 1000;
             this.StartUpTimer.Tick += new EventHandler(this.StartupTimer_Tick);
-            base.AutoScaleMode = AutoScaleMode.None;
+            this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.White;
-            base.ClientSize = new Size(400, 220);
-            base.ControlBox = false;
-            base.Controls.Add(this.Label);
-            base.Controls.Add(this.Title);
-            base.Controls.Add(this.progressBar);
-            base.Controls.Add(this.Background);
-            base.FormBorderStyle = FormBorderStyle.None;
-            base.Location = new Point(230, 100);
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "Form1";
+            this.ClientSize = new Size(400, 220);
+            this.ControlBox = false;
+            this.Controls.Add(this.Label);
+            this.Controls.Add(this.Title);
+            this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.Background);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Location = new Point(230, 100);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Form1";
             this.Text = "Form1";
-            base.TopMost = true;
-            base.ResumeLayout(false);
+            this.TopMost = true;
+            this.ResumeLayout(false);
         }
 
         [DllImport("GPIOLib.dll", EntryPoint = "SetPinAltFn", CharSet = CharSet.Auto)]
@@ -105,38 +105,38 @@ namespace Updater
             this.StartUpTimer.Enabled = false;
             this.Label.Text = "Please wait...";
             this.Refresh();
-            if (System.IO.File.Exists(Program.FlashFolder + @"\Shockmaster300\Shockmaster300.exe") || System.IO.File.Exists(Program.FlashFolder + @"\Shockmaster300\Shockmaster.exe"))
+            if (File.Exists(Program.FlashFolder + @"\Shockmaster300\Shockmaster300.exe") || File.Exists(Program.FlashFolder + @"\Shockmaster300\Shockmaster.exe"))
             {
                 this.Label.Text = "UPDATE FAILED !\nThis Software is not compatible with the device";
                 this.Refresh();
             }
-            else if (System.IO.Directory.Exists(Program.FlashFolder + @"\Autorun"))
+            else if (Directory.Exists(Program.FlashFolder + @"\Autorun"))
             {
-                if (System.IO.Directory.Exists(Program.FlashFolder + @"\DELETEME"))
+                if (Directory.Exists(Program.FlashFolder + @"\DELETEME"))
                 {
                     Auxiliary_Functions.RecursiveDelete(Program.FlashFolder + @"\DELETEME");
-                    string[] fileNames = System.IO.Directory.GetFiles(Program.FlashFolder + @"\DELETEME");
+                    string[] fileNames = Directory.GetFiles(Program.FlashFolder + @"\DELETEME");
                     foreach (string filePath in fileNames)
                     {
                         Auxiliary_Functions.EnableFileAccess(filePath);
                     }
-                    System.IO.Directory.Delete(Program.FlashFolder + @"\DELETEME", true);
+                    Directory.Delete(Program.FlashFolder + @"\DELETEME", true);
                 }
                 Directory.Move(Program.FlashFolder + @"\Autorun", Program.FlashFolder + @"\DELETEME");
                 Auxiliary_Functions.Clean_Backup();
-                if (!System.IO.Directory.Exists(Program.USBFolder + @"\Backup"))
+                if (!Directory.Exists(Program.USBFolder + @"\Backup"))
                 {
-                    System.IO.Directory.CreateDirectory(Program.USBFolder + @"\Backup");
+                    Directory.CreateDirectory(Program.USBFolder + @"\Backup");
                 }
-                if (System.IO.File.Exists(Program.FlashFolder + @"\Shockmaster500\Datafiles\NonResettableParams.xml"))
+                if (File.Exists(Program.FlashFolder + @"\Shockmaster500\Datafiles\NonResettableParams.xml"))
                 {
-                    System.IO.File.Copy(Program.FlashFolder + @"\Shockmaster500\Datafiles\NonResettableParams.xml", Program.USBFolder + @"\Backup\NonResettableParams.xml");
+                    File.Copy(Program.FlashFolder + @"\Shockmaster500\Datafiles\NonResettableParams.xml", Program.USBFolder + @"\Backup\NonResettableParams.xml");
                 }
-                if (System.IO.File.Exists(Program.FlashFolder + @"\Shockmaster500\Datafiles\Params.xml"))
+                if (File.Exists(Program.FlashFolder + @"\Shockmaster500\Datafiles\Params.xml"))
                 {
-                    System.IO.File.Copy(Program.FlashFolder + @"\Shockmaster500\Datafiles\Params.xml", Program.USBFolder + @"\Backup\Params-pre.xml");
+                    File.Copy(Program.FlashFolder + @"\Shockmaster500\Datafiles\Params.xml", Program.USBFolder + @"\Backup\Params-pre.xml");
                 }
-                if (Program.Current_UController_Type == 0x11)
+                if (Program.Current_UController_Type == 17)
                 {
                     this.Label.Text = "1.Remove the USB stick\n2.Restart the device\n3.Wait 1 minute\n4.Insert USB stick again";
                 }
@@ -146,21 +146,21 @@ namespace Updater
                 }
                 this.Refresh();
             }
-            else if ((Environment.OSVersion.Version.Major == 6) && (Program.Current_UController_Type == 0x411fc09))
+            else if ((Environment.OSVersion.Version.Major == 6) && (Program.Current_UController_Type == 68287497))
             {
                 try
                 {
                     ProcessStartInfo start = new ProcessStartInfo(@"\usb hd\TEGRA2_Files\UpdateTool.exe", "/u \\usb hd\\TEGRA2_Files\\FlashBackup.cfg");
-                    Process updatePorcess = new Process();
-                    updatePorcess.StartInfo = start;
-                    updatePorcess.Start();
+                    Process updateProcess = new Process();
+                    updateProcess.StartInfo = start;
+                    updateProcess.Start();
                     this.Label.Text = "TEGRA 2 --> Updating WINCE image...\n\nDo not switch off the device !!!";
                     this.Refresh();
-                    while (!updatePorcess.HasExited)
+                    while (!updateProcess.HasExited)
                     {
-                        System.Threading.Thread.Sleep(0x3e8);
+                        System.Threading.Thread.Sleep(1000);
                     }
-                    updatePorcess.Dispose();
+                    updateProcess.Dispose();
                     this.Label.Text = "\nRestart the device \nDo NOT remove the USB stick !";
                     this.Refresh();
                 }
@@ -172,16 +172,16 @@ namespace Updater
             }
             else
             {
-                if (Program.Current_UController_Type == 0x411fc09)
+                if (Program.Current_UController_Type == 68287497)
                 {
-                    SetPinAltFn(0x19, -1, true);
-                    SetPinAltFn(0x1b, -1, true);
-                    SetPinLevel(0x19, 0);
-                    SetPinLevel(0x1b, 0);
-                    SetPinAltFn(0x20, -1, true);
-                    SetPinAltFn(0x22, -1, true);
-                    SetPinLevel(0x20, 0);
-                    SetPinLevel(0x22, 0);
+                    SetPinAltFn(25, -1, true);
+                    SetPinAltFn(27, -1, true);
+                    SetPinLevel(25, 0);
+                    SetPinLevel(27, 0);
+                    SetPinAltFn(32, -1, true);
+                    SetPinAltFn(34, -1, true);
+                    SetPinLevel(32, 0);
+                    SetPinLevel(34, 0);
                 }
                 this.Label.Text = "Please wait...\nDo NOT switch off the device or remove the USB stick !!!";
                 this.Refresh();

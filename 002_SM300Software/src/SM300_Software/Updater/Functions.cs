@@ -122,7 +122,7 @@ namespace Updater
 
         public static void Clean_Backup()
         {
-            if (System.IO.Directory.Exists((Program.USBFolder + "\\Backup")))
+            if (Directory.Exists(Program.USBFolder + "\\Backup"))
             {
                 RecursiveDelete(Program.USBFolder + "\\Backup");
             }
@@ -176,9 +176,9 @@ namespace Updater
         {
             string stSource = "";
 
-            if (System.IO.File.Exists(Program.USBFolder + "\\Backup\\Params-pre.xml"))
+            if (File.Exists(Program.USBFolder + "\\Backup\\Params-pre.xml"))
                 stSource = Program.USBFolder + "\\Backup\\Params-pre.xml";
-            Datafiles.Params.Params_V5 Backup_Params_V3 = new Updater.Datafiles.Params.Params_V5();
+            Datafiles.Params.Params_V5 Backup_Params_V5 = new Updater.Datafiles.Params.Params_V5();
             if (stSource != "")
             {
                 switch (GetParamsVersion(stSource))
@@ -189,7 +189,7 @@ namespace Updater
                         {
                             Datafiles.Params.Params_V1 Params_V1 = new Updater.Datafiles.Params.Params_V1();
                             Params_V1.ReadXml(stSource);
-                            Backup_Params_V3.Params.AddParamsRow(Params_V1.Params[0].LanguageID,
+                            Backup_Params_V5.Params.AddParamsRow(Params_V1.Params[0].LanguageID,
                                 System.Convert.ToInt32(Params_V1.Params[0].HandpieceCounter1),
                                 System.Convert.ToInt32(Params_V1.Params[0].HandpieceCounter2),
                                 System.Convert.ToInt32(Params_V1.Params[0].VActorCounter),
@@ -197,9 +197,9 @@ namespace Updater
                                 System.Convert.ToInt32(Params_V1.Params[0].HandpieceCounter2Total) +
                                 System.Convert.ToInt32(Params_V1.Params[0].VActorCounterTotal),
                                 5,
-                                (short)5,
+                                5,
                                 true, false, false, true);
-                            Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
+                            Backup_Params_V5.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
                         catch { return false; }
                         break;
@@ -209,15 +209,15 @@ namespace Updater
                         {
                             Datafiles.Params.Params_V2 Params_V2 = new Updater.Datafiles.Params.Params_V2();
                             Params_V2.ReadXml(stSource);
-                            Backup_Params_V3.Params.AddParamsRow(Params_V2.Params[0].LanguageID,
+                            Backup_Params_V5.Params.AddParamsRow(Params_V2.Params[0].LanguageID,
                                 System.Convert.ToInt32(Params_V2.Params[0].HandpieceCounter1),
                                 System.Convert.ToInt32(Params_V2.Params[0].HandpieceCounter2),
                                 System.Convert.ToInt32(Params_V2.Params[0].VactorCounter),
                                 System.Convert.ToInt32(Params_V2.Params[0].DeviceCounter),
                                 5,
-                                (short)5,
+                                5,
                                 true, false, false, true);
-                            Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
+                            Backup_Params_V5.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
                         catch { return false; }
                         break;
@@ -227,15 +227,15 @@ namespace Updater
                         {
                             Datafiles.Params.Params_V3 Params_V3 = new Updater.Datafiles.Params.Params_V3();
                             Params_V3.ReadXml(stSource);
-                            Backup_Params_V3.Params.AddParamsRow(Params_V3.Params[0].LanguageID,
+                            Backup_Params_V5.Params.AddParamsRow(Params_V3.Params[0].LanguageID,
                             System.Convert.ToInt32(Params_V3.Params[0].HandpieceCounter1),
                             System.Convert.ToInt32(Params_V3.Params[0].HandpieceCounter2),
                             System.Convert.ToInt32(Params_V3.Params[0].VactorCounter),
                             System.Convert.ToInt32(Params_V3.Params[0].DeviceCounter),
                             Params_V3.Params[0].FadeInSpeed,
-                            (short)5,
+                            5,
                             true, false, false, true);
-                            Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
+                            Backup_Params_V5.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
                         catch { return false; }
                         break;
@@ -245,22 +245,22 @@ namespace Updater
                         {
                             Datafiles.Params.Params_V4 Params_V4 = new Updater.Datafiles.Params.Params_V4();
                             Params_V4.ReadXml(stSource);
-                            Backup_Params_V3.Params.AddParamsRow(Params_V4.Params[0].LanguageID,
+                            Backup_Params_V5.Params.AddParamsRow(Params_V4.Params[0].LanguageID,
                                 System.Convert.ToInt32(Params_V4.Params[0].HandpieceCounter1),
                                 System.Convert.ToInt32(Params_V4.Params[0].HandpieceCounter2),
                                 System.Convert.ToInt32(Params_V4.Params[0].VactorCounter),
                                 System.Convert.ToInt32(Params_V4.Params[0].DeviceCounter),
                                 Params_V4.Params[0].FadeInSpeed,
-                                (short)5,
+                                5,
                                 true, false, false, true);
-                            Backup_Params_V3.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
+                            Backup_Params_V5.WriteXml(Program.USBFolder + "\\Backup\\Params.xml");
                         }
                         catch { return false; }
                         break;
                     case 5:
                         try
                         {
-                            System.IO.File.Copy(stSource, Program.USBFolder + "\\Backup\\Params.xml");
+                            File.Copy(stSource, Program.USBFolder + "\\Backup\\Params.xml");
                         }
                         catch { return false; }
                         break;

@@ -11,7 +11,7 @@ namespace Updater
 
         /// <summary>
         /// Asks the device for one of its settings: SYSTEM_MACHINETYPE gives the controller
-        /// (0x411fc09 Tegra 2, 8 PXA300, 0x11 PXA270).
+        /// (68287497 Tegra 2, 8 PXA300, 17 PXA270).
         /// </summary>
         [DllImport("SystemInfo.dll", EntryPoint = "GetSystemSetting")]
         public static extern int GetSystemSetting(SystemSetting setting);
