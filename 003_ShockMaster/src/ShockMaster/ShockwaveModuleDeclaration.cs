@@ -519,13 +519,13 @@ namespace ShockMaster
                 }
             }
 
-            if (Current_Active_Handpiece == Active_Handpiece.Handpiece_1 && ((int)Output_1 == 0))
+            if (Current_Active_Handpiece == Active_Handpiece.Handpiece_1 && (Output_1 == Output_Connected_HP.None))
             {
                 Update_ShockCounter_HP1_Pending = true;
                 Update_ShockCounter_HP1_Delay = 0;
                 Current_Active_Handpiece = Active_Handpiece.None;
             }
-            if (Current_Active_Handpiece == Active_Handpiece.Handpiece_2 && ((int)Output_2 == 0))
+            if (Current_Active_Handpiece == Active_Handpiece.Handpiece_2 && (Output_2 == Output_Connected_HP.None))
             {
                 Update_ShockCounter_HP2_Pending = true;
                 Update_ShockCounter_HP2_Delay = 0;
@@ -818,7 +818,7 @@ namespace ShockMaster
                     }
                     controlPanel.ShowBarEff = Show_Bar_Eff;
                     controlPanel.ShocksMin = 0;
-                    controlPanel.ShocksMax = 9900;
+                    controlPanel.ShocksMax = Set_Shocks_Max;
                     if (controlPanel.Shocks != Set_Shocks)
                     {
                         controlPanel.Shocks = Set_Shocks;

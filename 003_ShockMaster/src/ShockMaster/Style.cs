@@ -39,87 +39,78 @@ namespace ShockMaster
             m_rectRightPanel = new Rectangle(m_leftPanelWidth, m_navBarHeight, m_displayWidth - m_leftPanelWidth, m_screenHeight + 1);
 
 
-            GButtonStyle gButtonValueUp = new GButtonStyle
+            ButtonValueUp = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("ValueUp", Bitmaps.ButtonState.Pressed),
                 DisabledImage = Bitmaps.MainPDB.GetImage("ValueUp", Bitmaps.ButtonState.Normal),
                 NormalImage   = Bitmaps.MainPDB.GetImage("ValueUp", Bitmaps.ButtonState.Normal)
             };
-            ButtonValueUp = gButtonValueUp;
 
 
-            GButtonStyle gButtonValueDown = new GButtonStyle
+            ButtonValueDown = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("ValueDown", Bitmaps.ButtonState.Pressed),
                 DisabledImage = Bitmaps.MainPDB.GetImage("ValueDown", Bitmaps.ButtonState.Normal),
                 NormalImage   = Bitmaps.MainPDB.GetImage("ValueDown", Bitmaps.ButtonState.Normal),
 
             };
-            ButtonValueDown = gButtonValueDown;
 
 
-            GButtonStyle gButtonConfirm = new GButtonStyle
+            ButtonConfirm = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("Confirm", Bitmaps.ButtonState.Pressed),
                 NormalImage   = Bitmaps.MainPDB.GetImage("Confirm", Bitmaps.ButtonState.Normal),
                 DisabledImage = Bitmaps.MainPDB.GetImage("Confirm", Bitmaps.ButtonState.Normal),
             };
-            ButtonConfirm = gButtonConfirm;
 
 
-            GButtonStyle gButtonCancel = new GButtonStyle
+            ButtonCancel = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("Cancel", Bitmaps.ButtonState.Pressed),
                 NormalImage   = Bitmaps.MainPDB.GetImage("Cancel", Bitmaps.ButtonState.Normal),
                 DisabledImage = Bitmaps.MainPDB.GetImage("Cancel", Bitmaps.ButtonState.Normal),
             };
-            ButtonCancel = gButtonCancel;
 
 
-            GButtonStyle gButtonPrevSeq = new GButtonStyle
+            ButtonPrevSeq = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("PrevSeq", Bitmaps.ButtonState.Pressed),
                 NormalImage   = Bitmaps.MainPDB.GetImage("PrevSeq", Bitmaps.ButtonState.Normal),
                 DisabledImage = Bitmaps.MainPDB.GetImage("PrevSeq", Bitmaps.ButtonState.Disabled)
             };
-            ButtonPrevSeq = gButtonPrevSeq;
 
 
-            GButtonStyle gButtonNextSeq = new GButtonStyle
+            ButtonNextSeq = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("NextSeq", Bitmaps.ButtonState.Pressed),
                 NormalImage   = Bitmaps.MainPDB.GetImage("NextSeq", Bitmaps.ButtonState.Normal),
                 DisabledImage = Bitmaps.MainPDB.GetImage("NextSeq", Bitmaps.ButtonState.Disabled)
             };
-            ButtonNextSeq = gButtonNextSeq;
 
 
-            GButtonStyle gButtonPrevSeqDark = new GButtonStyle
+            ButtonPrevSeqDark = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("PrevSeqDark", Bitmaps.ButtonState.Pressed),
                 NormalImage   = Bitmaps.MainPDB.GetImage("PrevSeqDark", Bitmaps.ButtonState.Normal),
                 DisabledImage = Bitmaps.MainPDB.GetImage("PrevSeqDark", Bitmaps.ButtonState.Disabled)
             };
-            ButtonPrevSeqDark = gButtonPrevSeqDark;
 
 
-            GButtonStyle gButtonNextSeqDark = new GButtonStyle
+            ButtonNextSeqDark = new GButtonStyle
             {
                 ClickedImage  = Bitmaps.MainPDB.GetImage("NextSeqDark", Bitmaps.ButtonState.Pressed),
                 NormalImage   = Bitmaps.MainPDB.GetImage("NextSeqDark", Bitmaps.ButtonState.Normal),
                 DisabledImage = Bitmaps.MainPDB.GetImage("NextSeqDark", Bitmaps.ButtonState.Disabled)
             };
-            ButtonNextSeqDark = gButtonNextSeqDark;
 
 
-            GSliderStyle vStyle = new GSliderStyle
+            VSliderStyle = new GSliderStyle
             {
                 UpButton   = Bitmaps.VSlider_Up(),
                 DownButton = Bitmaps.VSlider_Down(),
                 Background = Bitmaps.VSlider_Background(),
                 Slider     = Bitmaps.VSlider_Slider(),
             };
-            VSliderStyle = vStyle;
         }
 
         public Size DisplaySize

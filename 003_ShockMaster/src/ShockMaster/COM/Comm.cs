@@ -51,8 +51,8 @@ namespace ShockMaster
           Application.SetPinLevel(34, 0); // Disable driver A
 
           // GPIO COM2 RTS control: Mode 485
-          Application.SetPinAltFn(92, -1, true);
-          Application.SetPinLevel(92, 1);
+          Application.SetPinAltFn(Globals.RST_OUT, -1, true);
+          Application.SetPinLevel(Globals.RST_OUT, 1);
 
           // Disable RDK synchronous serial port A:
           Application.TegraSetTristatePinGroup(101, true);

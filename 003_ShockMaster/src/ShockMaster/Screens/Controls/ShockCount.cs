@@ -55,7 +55,7 @@ namespace ShockMaster.Screens.Controls
 
       for (int i=0; i<20; i++)
       {
-        m_progressBar[i] = new GPictureBox("Progress", (System.Enum)Bitmaps.ButtonState.Normal, Bitmaps.MainPDB);
+        m_progressBar[i] = new GPictureBox("Progress", Bitmaps.ButtonState.Normal, Bitmaps.MainPDB);
         m_progressBar[i].MarginLeft = 2;
         PBLayout.Add(m_progressBar[i]);
       }

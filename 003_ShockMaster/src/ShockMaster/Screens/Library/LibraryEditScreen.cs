@@ -77,21 +77,21 @@ namespace ShockMaster.Screens.Library
         private GTextBox m_focusedTextBox;
         private GTextBox m_focusedNumTextBox;
         private ApplicatorParams[] m_applicatorParams = new ApplicatorParams[15]{
-            new ApplicatorParams { Index = (Int16)0, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)1, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
-            new ApplicatorParams { Index = (Int16)2, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
-            new ApplicatorParams { Index = (Int16)3, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
-            new ApplicatorParams { Index = (Int16)4, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
-            new ApplicatorParams { Index = (Int16)5, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
-            new ApplicatorParams { Index = (Int16)6, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
-            new ApplicatorParams { Index = (Int16)7, PMin = 1.0, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 35.0, HpR = HpRestrictions.VActor },
-            new ApplicatorParams { Index = (Int16)8, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)9, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)10, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)11, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)12, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)13, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
-            new ApplicatorParams { Index = (Int16)14, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short }
+            new ApplicatorParams { Index = 0, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 1, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
+            new ApplicatorParams { Index = 2, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
+            new ApplicatorParams { Index = 3, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
+            new ApplicatorParams { Index = 4, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
+            new ApplicatorParams { Index = 5, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
+            new ApplicatorParams { Index = 6, PMin = 0.3, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.StandardOrShort },
+            new ApplicatorParams { Index = 7, PMin = 1.0, PMax = 5.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 35.0, HpR = HpRestrictions.VActor },
+            new ApplicatorParams { Index = 8, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 9, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 10, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 11, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 12, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 13, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short },
+            new ApplicatorParams { Index = 14, PMin = 0.3, PMax = 3.0, SMin = 1, SMax = 9900, FMin = 0.5, FMax = 21.0, HpR = HpRestrictions.Short }
         };
         private ApplicatorParams m_selectedApplicator;
 
@@ -758,7 +758,7 @@ namespace ShockMaster.Screens.Library
             {
                 if (app.Index == m_sequences[m_activeTab].Applicator && app.HpR == HpRestrictions.StandardOrShort && pressure < 1.0)
                 {
-                    m_sequences[m_activeTab].HpRestriction = 2;
+                    m_sequences[m_activeTab].HpRestriction = (byte)HpRestrictions.Short;
                 }
             }
             SetPressure(pressure);
@@ -807,8 +807,8 @@ namespace ShockMaster.Screens.Library
             sequence.Pressure = ShockwaveModule.Pressure_default / 10.0;
             sequence.Shocks = (ushort)ShockwaveModule.Shocks_default;
             sequence.Frequency = ShockwaveModule.Frequency_default / 10.0;
-            sequence.Applicator = 1;
-            sequence.HpRestriction = 1;
+            sequence.Applicator = ShockwaveModule.Applicator_default;
+            sequence.HpRestriction = (byte)HpRestrictions.StandardOrShort;
             sequence.selIndex = 1;
         }
 

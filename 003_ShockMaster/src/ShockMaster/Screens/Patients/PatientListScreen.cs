@@ -334,7 +334,7 @@ namespace ShockMaster.Screens.Patients
                     break;
 
                 case 1: // patient's muscle
-                    MainScreen.BodyScreen.ShowPatientLibrary();;
+                    MainScreen.BodyScreen.ShowPatientLibrary();
                     break;
 
                 case 2: // treatment

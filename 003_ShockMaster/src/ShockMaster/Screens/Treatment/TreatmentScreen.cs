@@ -38,13 +38,13 @@ namespace ShockMaster.Screens.Treatment
         {
             m_treatmentPanel.Location = new Point(0, 0);
             m_treatmentPanel.Size = new Size(Application.Style.LeftPanel.Width, Application.Style.LeftPanel.Height);
-            Add((GControl)m_treatmentPanel);
+            Add(m_treatmentPanel);
 
             m_vasScorePanel.Location = new Point(0, 0);
             m_vasScorePanel.Size = new Size(Application.Style.LeftPanel.Width, Application.Style.LeftPanel.Height);
             m_vasScorePanel.NextStepClicked += new EventHandler(m_vasScorePanel_NextStepClicked);
             m_vasScorePanel.PrevStepClicked += new EventHandler(m_vasScorePanel_PrevStepClicked);
-            Add((GControl)m_vasScorePanel);
+            Add(m_vasScorePanel);
 
             
 
@@ -52,13 +52,13 @@ namespace ShockMaster.Screens.Treatment
             m_sideSelectPanel.Size = new Size(Application.Style.LeftPanel.Width, Application.Style.LeftPanel.Height);
             m_sideSelectPanel.NextStepClicked += new EventHandler(m_sideSelectPanel_NextStepClicked);
             m_sideSelectPanel.PrevStepClicked += new EventHandler(m_sideSelectPanel_PrevStepClicked);
-            Add((GControl)m_sideSelectPanel);
+            Add(m_sideSelectPanel);
 
             m_controlPanel.Location = new Point(Application.Style.LeftPanel.Right, 0);
             m_controlPanel.Width = Application.Style.MainScreen.Width - Application.Style.LeftPanel.Width;
             m_controlPanel.TreatmentRunningChanged += new EventHandler(m_controlPanel_TreatmentRunningChanged);
             m_controlPanel.ShockChanged += new EventHandler(m_controlPanel_ShockChanged);
-            Add((GControl)m_controlPanel);
+            Add(m_controlPanel);
         }
 
         void m_controlPanel_TreatmentRunningChanged(object sender, EventArgs e)
@@ -169,7 +169,7 @@ namespace ShockMaster.Screens.Treatment
                     indication.Name,
                     DateTime.Now,
                     "",
-                    (short)5,
+                    5,
                     false,
                     false);
 
@@ -193,7 +193,7 @@ namespace ShockMaster.Screens.Treatment
                         XmlData.XMLPatients.SelectedPatient.SelectedTreatment.Name,
                         DateTime.Now,
                         "",
-                        (short)5,
+                        5,
                         XmlData.XMLPatients.SelectedPatient.SelectedTreatment.Free_Mode,
                         false);
 
@@ -217,7 +217,7 @@ namespace ShockMaster.Screens.Treatment
                         XmlData.SelectedLanguage.Free_txt + " " + XmlData.SelectedLanguage.Indication_txt,
                         DateTime.Now,
                         "",
-                        (short)5,
+                        5,
                         true,
                         false);
 

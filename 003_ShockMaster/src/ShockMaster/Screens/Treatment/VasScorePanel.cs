@@ -48,29 +48,22 @@ namespace ShockMaster.Screens.Treatment
             this.m_label.Text = XmlData.SelectedLanguage.VasScore_txt;
             this.Add(this.m_label);
 
-            {
-                GSliderStyle style;
-                {
-                    GSliderStyle temp = new GSliderStyle();
+            GSliderStyle style = new GSliderStyle();
+            style.UpButton = Bitmaps.HSlider_White_Up();
+            style.DownButton = Bitmaps.HSlider_White_Down();
+            style.Background = Bitmaps.HSlider_White_Background();
+            style.Slider = Bitmaps.HSlider_White_Slider();
 
-                    style = temp;
-                    style.UpButton = Bitmaps.HSlider_White_Up();
-                    style.DownButton = Bitmaps.HSlider_White_Down();
-                    style.Background = Bitmaps.HSlider_White_Background();
-                    style.Slider = Bitmaps.HSlider_White_Slider();
-                }
-
-                this.m_slider.Location = new Point(20, 150);
-                this.m_slider.Minimum = 0;
-                this.m_slider.Maximum = 10;
-                this.m_slider.Value = 5;
-                this.m_slider.Step = 1;
-                this.m_slider.Style = style;
-                this.m_slider.SetWidth(Application.Style.LeftPanel.Width - 40);
-                this.m_slider.ValueChanged += new EventHandler(m_slider_ValueChanged);
-                this.m_slider.Click += new MouseEventHandler(m_slider_Click);
-                this.Add(this.m_slider);
-            }
+            this.m_slider.Location = new Point(20, 150);
+            this.m_slider.Minimum = 0;
+            this.m_slider.Maximum = 10;
+            this.m_slider.Value = 5;
+            this.m_slider.Step = 1;
+            this.m_slider.Style = style;
+            this.m_slider.SetWidth(Application.Style.LeftPanel.Width - 40);
+            this.m_slider.ValueChanged += new EventHandler(m_slider_ValueChanged);
+            this.m_slider.Click += new MouseEventHandler(m_slider_Click);
+            this.Add(this.m_slider);
         }
 
         void m_slider_Click(object sender, MouseEventArgs e)
