@@ -16,9 +16,9 @@ namespace AnatomicalUtil
         /// <returns></returns>
         public static bool IsDesignTime()
         {
-            Assembly assFrom = typeof(int).Assembly;
+            Assembly assembly = typeof(int).Assembly;
 
-            if (assFrom != null && assFrom.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+            if (assembly != null && assembly.FullName.ToUpper().EndsWith("B77A5C561934E089"))
             {
                 return true;
             }
@@ -31,9 +31,9 @@ namespace AnatomicalUtil
         /// <returns></returns>
         public static bool IsRunTime()
         {
-            Assembly assFrom = typeof(int).Assembly;
+            Assembly assembly = typeof(int).Assembly;
 
-            if (assFrom != null && assFrom.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+            if (assembly != null && assembly.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
             {
                 return true;
             }

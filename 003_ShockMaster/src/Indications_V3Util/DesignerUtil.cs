@@ -7,10 +7,10 @@ namespace Indications_V3Util
     {
           public static bool IsDesignTime()
         {
-            Assembly a = typeof(int).Assembly;
-            if (a != null)
+            Assembly assembly = typeof(int).Assembly;
+            if (assembly != null)
             {
-                if (a.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+                if (assembly.FullName.ToUpper().EndsWith("B77A5C561934E089"))
                 {
                     return true;
                 }
@@ -20,10 +20,10 @@ namespace Indications_V3Util
 
           public static bool IsRunTime()
         {
-            Assembly a = typeof(int).Assembly;
-            if (a != null)
+            Assembly assembly = typeof(int).Assembly;
+            if (assembly != null)
             {
-                if (a.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+                if (assembly.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
                 {
                     return true;
                 }

@@ -8,10 +8,10 @@ namespace Indications_V4Util
     {
         public static bool IsDesignTime()
         {
-            Assembly objInA = typeof(System.Int32).Assembly;
-            if (objInA != null)
+            Assembly assembly = typeof(System.Int32).Assembly;
+            if (assembly != null)
             {
-                if (objInA.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+                if (assembly.FullName.ToUpper().EndsWith("B77A5C561934E089"))
                 {
                     return true;
                 }
@@ -21,10 +21,10 @@ namespace Indications_V4Util
 
         public static bool IsRunTime()
         {
-            Assembly objInA = typeof(System.Int32).Assembly;
-            if (objInA != null)
+            Assembly assembly = typeof(System.Int32).Assembly;
+            if (assembly != null)
             {
-                if (objInA.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+                if (assembly.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
                 {
                     return true;
                 }

@@ -6,10 +6,10 @@ namespace Indications_V5Util
 	{
 		public static bool IsDesignTime()
 		{
-			System.Reflection.Assembly SystemAssemlby=typeof(int).Assembly;
-			if(SystemAssemlby!=null)
+			System.Reflection.Assembly assembly=typeof(int).Assembly;
+			if(assembly!=null)
 			{
-				if(SystemAssemlby.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+				if(assembly.FullName.ToUpper().EndsWith("B77A5C561934E089"))
 				{
 					return true;
 				}
@@ -19,10 +19,10 @@ namespace Indications_V5Util
 		
 		public static bool IsRunTime()
 		{
-			System.Reflection.Assembly SystemAssemlby=typeof(int).Assembly;
-			if(SystemAssemlby!=null)
+			System.Reflection.Assembly assembly=typeof(int).Assembly;
+			if(assembly!=null)
 			{
-				if(SystemAssemlby.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+				if(assembly.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
 				{
 					return true;
 				}

@@ -6,9 +6,9 @@ namespace Patients_V4Util
     {
         public static Boolean IsDesignTime()
         {
-            System.Reflection.Assembly ola = typeof(int).Assembly;
-            if (ola!=null &&
-                  ola.FullName.ToUpper().EndsWith("B77A5C561934E089"))
+            System.Reflection.Assembly assembly = typeof(int).Assembly;
+            if (assembly!=null &&
+                  assembly.FullName.ToUpper().EndsWith("B77A5C561934E089"))
             {
                 return true;
             }
@@ -17,9 +17,9 @@ namespace Patients_V4Util
 
         public static Boolean IsRunTime()
         {
-            System.Reflection.Assembly olm = typeof(int).Assembly;
-            if (olm != null &&
-                  olm.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
+            System.Reflection.Assembly assembly = typeof(int).Assembly;
+            if (assembly != null &&
+                  assembly.FullName.ToUpper().EndsWith("969DB8053D3322AC"))
             {
                 return true;
             }

@@ -15,9 +15,9 @@ namespace ShockMaster
                 {
                     Application.Eeprom_Read_MFG_Date(mfg_date);
                 }
-                byte[] byteArray2 = Encoding.Unicode.GetBytes(mfg_date.ToString());
+                byte[] byteArray = Encoding.Unicode.GetBytes(mfg_date.ToString());
 
-                return Encoding.ASCII.GetString(byteArray2, 0, 8);
+                return Encoding.ASCII.GetString(byteArray, 0, 8);
             }
             catch
             {

@@ -699,11 +699,11 @@ namespace ShockMaster
 
             XMLValid = true;
 
-            ValidationEventHandler time_event_validate = new ValidationEventHandler(HandleValidationEvent);
+            ValidationEventHandler validationHandler = new ValidationEventHandler(HandleValidationEvent);
 
             // XML Schema is read into an store
             StringReader schemaread = new StringReader(XSDScheme);
-            XmlSchema schema = XmlSchema.Read(schemaread, time_event_validate);
+            XmlSchema schema = XmlSchema.Read(schemaread, validationHandler);
 
             //XML takes a setting store
             XmlReaderSettings settings = new XmlReaderSettings();
@@ -711,7 +711,7 @@ namespace ShockMaster
             //Settings are set
             settings.ValidationFlags |= XmlSchemaValidationFlags.ReportValidationWarnings;
             settings.ValidationType = ValidationType.Schema;
-            settings.ValidationEventHandler += time_event_validate;
+            settings.ValidationEventHandler += validationHandler;
             settings.Schemas.Add(schema);
 
             //XMl is read into a string
@@ -781,7 +781,7 @@ namespace ShockMaster
             }
             for (int i = 0; i < Directories.Length; i++)
             {
-                string[] Subdirs = Directory.GetFiles(Directories[i]);
+                string[] SubdirFiles = Directory.GetFiles(Directories[i]);
                 string[] Files = Directory.GetFiles(dir);
 
                 //delete files
@@ -800,7 +800,7 @@ namespace ShockMaster
                         
                 }
 
-                foreach (string SubFile in Subdirs)
+                foreach (string SubFile in SubdirFiles)
                 {
                     try
                     {
@@ -873,13 +873,13 @@ namespace ShockMaster
         {
             string File = "";
 
-            string DefaultNamespace = "ShockMaster.Datafiles." + Name;
+            string ResourceName = "ShockMaster.Datafiles." + Name;
 
             try
             {
                 Assembly _assembly = Assembly.GetExecutingAssembly();
 
-                Stream ManifestStream = _assembly.GetManifestResourceStream(DefaultNamespace);
+                Stream ManifestStream = _assembly.GetManifestResourceStream(ResourceName);
 
                 StreamReader Reader = new StreamReader(ManifestStream);
 

@@ -385,7 +385,7 @@ namespace ShockMaster
         {
             int patientID = 0,treatmentID=0,treatmentSequenceID=0;
             string patientImportTreatmentTranslatedName;
-            bool patientImportTreatmentTranslatedNameFound;
+            bool patientImportTreatmentLeftSide;
             int foundIndex;
             char[] charsToTrim={' '};
             try
@@ -400,20 +400,20 @@ namespace ShockMaster
                 {
                     //Copy all patients with their treatments in the new format
                     patient.Patient.AddPatientRow(importPatient.Name, "", importPatient.BirthDay, importPatient.Tel,
-                        importPatient.Address, "", "", "", "", importPatient.Remarks, "",(short)4).ID = patientID;
+                        importPatient.Address, "", "", "", "", importPatient.Remarks, "",4).ID = patientID;
                     for (int i = 0; i < patientImport.Patient.FindByID(importPatient.ID).GetTreadmentRows().Length; i++)
                     {
                         Patients_V1.TreadmentRow importTreatment = patientImport.Patient.FindByID(importPatient.ID).GetTreadmentRows()[i];
                         patientImportTreatmentTranslatedName = importTreatment.Name;
-                        patientImportTreatmentTranslatedNameFound = false;
+                        patientImportTreatmentLeftSide = false;
                         foundIndex = importTreatment.Name.LastIndexOf('-');
                         if (foundIndex > 0)
                         {
                             patientImportTreatmentTranslatedName = importTreatment.Name.Substring(0, foundIndex).TrimEnd(charsToTrim);
-                            patientImportTreatmentTranslatedNameFound = importTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
+                            patientImportTreatmentLeftSide = importTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
                         }
-                        patient.Treatment.AddTreatmentRow(patient.Patient[0], patientImportTreatmentTranslatedName, importTreatment.Date, "", importTreatment.Vas, false, patientImportTreatmentTranslatedNameFound).ID = treatmentID;
-                        patient.Sequence.AddSequenceRow(patient.Patient[0].GetTreatmentRows()[i], "Seq. 1", 0, importTreatment.Bar, importTreatment.Shocks, importTreatment.Freq, true,(byte)1, 0).ID = treatmentSequenceID;
+                        patient.Treatment.AddTreatmentRow(patient.Patient[0], patientImportTreatmentTranslatedName, importTreatment.Date, "", importTreatment.Vas, false, patientImportTreatmentLeftSide).ID = treatmentID;
+                        patient.Sequence.AddSequenceRow(patient.Patient[0].GetTreatmentRows()[i], "Seq. 1", 0, importTreatment.Bar, importTreatment.Shocks, importTreatment.Freq, true,1, 0).ID = treatmentSequenceID;
                         treatmentSequenceID++;
                         treatmentID++;
                     }
@@ -439,7 +439,7 @@ namespace ShockMaster
                 Patients_V2 patientImport = new Patients_V2();
                 Patients patient = new Patients();
                 string patientImportTreatmentTranslatedName;
-                bool patientImportTreatmentTranslatedNameFound;
+                bool patientImportTreatmentLeftSide;
                 int foundIndex;
                 char[] charsToTrim = { ' ' };
                 patientImport.ReadXml(patientFile);
@@ -449,22 +449,22 @@ namespace ShockMaster
                 {
                     patient.Patient.AddPatientRow(patient_import.Name, "", patient_import.BirthDay, patient_import.Tel, 
                         patient_import.Address, "", "", "", "", 
-                        patient_import.Remarks, "", (short)4).ID = PatientID;
+                        patient_import.Remarks, "", 4).ID = PatientID;
                     for (int i = 0; i < patientImport.Patient.FindByID(patient_import.ID).GetTreatmentRows().Length; i++)
                     {
                         Patients_V2.TreatmentRow patientImportTreatment = patientImport.Patient.FindByID(patient_import.ID).GetTreatmentRows()[i];
                         patientImportTreatmentTranslatedName = patientImportTreatment.Name;
-                        patientImportTreatmentTranslatedNameFound = false;
+                        patientImportTreatmentLeftSide = false;
                         foundIndex = patientImportTreatment.Name.LastIndexOf('-');
                         if (foundIndex > 0)
                         {
                             patientImportTreatmentTranslatedName = patientImportTreatment.Name.Substring(0, foundIndex).TrimEnd(charsToTrim);
-                            patientImportTreatmentTranslatedNameFound = patientImportTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
+                            patientImportTreatmentLeftSide = patientImportTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
                         }
                         patient.Treatment.AddTreatmentRow(patient.Patient[0], patientImportTreatmentTranslatedName, patientImportTreatment.Date, 
-                            "", patientImportTreatment.Vas, false, patientImportTreatmentTranslatedNameFound).ID = TreatmentID;
+                            "", patientImportTreatment.Vas, false, patientImportTreatmentLeftSide).ID = TreatmentID;
                         patient.Sequence.AddSequenceRow(patient.Patient[0].GetTreatmentRows()[i], "Seq. 1", 0, 
-                            patientImportTreatment.Bar, patientImportTreatment.Shocks, patientImportTreatment.Freq, true,(byte)1,0).ID = TreatmentSequenceID;
+                            patientImportTreatment.Bar, patientImportTreatment.Shocks, patientImportTreatment.Freq, true,1,0).ID = TreatmentSequenceID;
                         TreatmentSequenceID++;
                         TreatmentID++;
                     }
@@ -490,7 +490,7 @@ namespace ShockMaster
                 Patients_V3 patientImport = new Patients_V3();
                 Patients patient = new Patients();
                 string patientImportTreatmentTranslatedName;
-                bool patientImportTreatmentTranslatedNameFound;
+                bool patientImportTreatmentLeftSide;
                 int foundIndex;
                 char[] charsToTrim = { ' ' };
 
@@ -501,34 +501,34 @@ namespace ShockMaster
                 {
                     patient.Patient.AddPatientRow(patientImportPatient.First_Name,patientImportPatient.Last_Name, patientImportPatient.BirthDay, patientImportPatient.Tel,
                         patientImportPatient.Street, patientImportPatient.Number, patientImportPatient.Town, patientImportPatient.Postcode,patientImportPatient.Country,
-                        patientImportPatient.Remarks, patientImportPatient.Other,(short)4).ID = PatientID;
+                        patientImportPatient.Remarks, patientImportPatient.Other,4).ID = PatientID;
                     for (int i = 0; i < patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows().Length; i++)
                     {
                         Patients_V3.TreatmentRow patientImportTreatment = patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i];
 
                         patientImportTreatmentTranslatedName = patientImportTreatment.Name;
-                        patientImportTreatmentTranslatedNameFound = false;
+                        patientImportTreatmentLeftSide = false;
                         foundIndex = patientImportTreatment.Name.LastIndexOf('-');
                         if (foundIndex > 0)
                         {
                             patientImportTreatmentTranslatedName = patientImportTreatment.Name.Substring(0, foundIndex).TrimEnd(charsToTrim);
-                            patientImportTreatmentTranslatedNameFound = patientImportTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
+                            patientImportTreatmentLeftSide = patientImportTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
                         }
 
                         patient.Treatment.AddTreatmentRow(patient.Patient[0], patientImportTreatmentTranslatedName, patientImportTreatment.Date, 
-                            patientImportTreatment.MusclePicPath, patientImportTreatment.Vas, patientImportTreatment.Free_Mode, patientImportTreatmentTranslatedNameFound).ID = TreatmentID;
+                            patientImportTreatment.MusclePicPath, patientImportTreatment.Vas, patientImportTreatment.Free_Mode, patientImportTreatmentLeftSide).ID = TreatmentID;
                         for (int j = 0; j < patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i].GetSequenceRows().Length; j++)
                         {
                             Patients_V3.SequenceRow patientImportSequence = patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i].GetSequenceRows()[j];
-                            HpRestrictions displayBarEff;
+                            HpRestrictions hpRestriction;
 
                             if (patientImportSequence.Applicator == 7) //Vactor
-                                displayBarEff = HpRestrictions.VActor;
+                                hpRestriction = HpRestrictions.VActor;
                             else
-                                displayBarEff = HpRestrictions.StandardOrShort;
+                                hpRestriction = HpRestrictions.StandardOrShort;
 
                             patient.Sequence.AddSequenceRow(patient.Patient[0].GetTreatmentRows()[i], patientImportSequence.Name, patientImportSequence.Applicator,
-                                patientImportSequence.Pressure, patientImportSequence.Shocks, patientImportSequence.Frequency, patientImportSequence.Finished, (byte)displayBarEff, 0).ID = TreatmentSequenceID;
+                                patientImportSequence.Pressure, patientImportSequence.Shocks, patientImportSequence.Frequency, patientImportSequence.Finished, (byte)hpRestriction, 0).ID = TreatmentSequenceID;
 
                             for (int k = 0; k < patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i].GetSequenceRows()[j].GetTreatmentPicRows().Length; k++)
                             {
@@ -563,7 +563,7 @@ namespace ShockMaster
                 Patients_V4 patientImport = new Patients_V4();
                 Patients patient = new Patients();
                 string patientImportTreatmentTranslatedName;
-                bool patientImportTreatmentTranslatedNameFound;
+                bool patientImportTreatmentLeftSide;
                 int foundIndex;
                 char[] charsToTrim = { ' ' };
 
@@ -574,34 +574,34 @@ namespace ShockMaster
                 {
                     patient.Patient.AddPatientRow(patientImportPatient.First_Name, patientImportPatient.Last_Name, patientImportPatient.BirthDay, patientImportPatient.Tel,
                         patientImportPatient.Street, patientImportPatient.Number, patientImportPatient.Town, patientImportPatient.Postcode, patientImportPatient.Country,
-                        patientImportPatient.Remarks, patientImportPatient.Other, (short)5).ID = PatientID;
+                        patientImportPatient.Remarks, patientImportPatient.Other, 5).ID = PatientID;
                     for (int i = 0; i < patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows().Length; i++)
                     {
                         Patients_V4.TreatmentRow patientImportTreatment = patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i];
 
                         patientImportTreatmentTranslatedName = patientImportTreatment.Name;
-                        patientImportTreatmentTranslatedNameFound = false;
+                        patientImportTreatmentLeftSide = false;
                         foundIndex = patientImportTreatment.Name.LastIndexOf('-');
                         if (foundIndex > 0)
                         {
                             patientImportTreatmentTranslatedName = patientImportTreatment.Name.Substring(0, foundIndex).TrimEnd(charsToTrim);
-                            patientImportTreatmentTranslatedNameFound = patientImportTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
+                            patientImportTreatmentLeftSide = patientImportTreatment.Name.Substring(foundIndex).Contains(XmlData.SelectedLanguage.Left);
                         }
 
                         patient.Treatment.AddTreatmentRow(patient.Patient[0], patientImportTreatmentTranslatedName, patientImportTreatment.Date, 
-                            patientImportTreatment.MusclePicPath, patientImportTreatment.Vas, patientImportTreatment.Free_Mode, patientImportTreatmentTranslatedNameFound).ID = TreatmentID;
+                            patientImportTreatment.MusclePicPath, patientImportTreatment.Vas, patientImportTreatment.Free_Mode, patientImportTreatmentLeftSide).ID = TreatmentID;
                         for (int j = 0; j < patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i].GetSequenceRows().Length; j++)
                         {
                             Patients_V4.SequenceRow patientImportSequence = patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i].GetSequenceRows()[j];
-                            HpRestrictions displayBarEff;
+                            HpRestrictions hpRestriction;
 
                             if (patientImportSequence.Applicator == 7) //Vactor
-                                displayBarEff = HpRestrictions.VActor;
+                                hpRestriction = HpRestrictions.VActor;
                             else
-                                displayBarEff = HpRestrictions.StandardOrShort;
+                                hpRestriction = HpRestrictions.StandardOrShort;
 
                             patient.Sequence.AddSequenceRow(patient.Patient[0].GetTreatmentRows()[i], patientImportSequence.Name, patientImportSequence.Applicator,
-                                patientImportSequence.Pressure, patientImportSequence.Shocks, patientImportSequence.Frequency, patientImportSequence.Finished, (byte)displayBarEff, 0).ID = TreatmentSequenceID;
+                                patientImportSequence.Pressure, patientImportSequence.Shocks, patientImportSequence.Frequency, patientImportSequence.Finished, (byte)hpRestriction, 0).ID = TreatmentSequenceID;
 
                             for (int k = 0; k < patientImport.Patient.FindByID(patientImportPatient.ID).GetTreatmentRows()[i].GetSequenceRows()[j].GetTreatmentPicRows().Length; k++)
                             {
@@ -694,7 +694,7 @@ namespace ShockMaster
                                     foreach (Indications_V4.IndicationRow importIndication in indicationImport.Indication)
                                     {
                                         indicationsNew.Indication.AddIndicationRow(importIndication.Name, importIndication.MusclePicPath,
-                                            importIndication.Remarks, (byte)3, false, (short)6, (byte)0).ID = indicationID;
+                                            importIndication.Remarks, 3, false, 6, 0).ID = indicationID;
                                         for (int i = 0; i < indicationImport.Indication.FindByID(importIndication.ID).GetSequenceRows().Length; i++)
                                         {
                                             Indications_V4.SequenceRow importSequence = indicationImport.Indication.FindByID(importIndication.ID).GetSequenceRows()[i];
@@ -702,7 +702,7 @@ namespace ShockMaster
                                                 importSequence.Applicator1, importSequence.Applicator2,
                                                 importSequence.Pressure_Min, importSequence.Shocks_Min, importSequence.Frequency_Min,
                                                 importSequence.Pressure_Default, importSequence.Shocks_Default, importSequence.Frequency_Default,
-                                                importSequence.Pressure_Max, importSequence.Shocks_Max, importSequence.Frequency_Max, (byte)0).ID = sequenceID;
+                                                importSequence.Pressure_Max, importSequence.Shocks_Max, importSequence.Frequency_Max, 0).ID = sequenceID;
                                             for (int k = 0; k < importSequence.GetTreatmentPicRows().Length; k++)
                                             {
                                                 indicationsNew.TreatmentPic.AddTreatmentPicRow(treatmentPicID, indicationsNew.Sequence[i],
@@ -751,11 +751,11 @@ namespace ShockMaster
                             foreach (DataRow importIndication in indicationImport.Tables["Indications"].Rows)
                             {
                                 indicationsNew.Indication.AddIndicationRow((string)importIndication["Name"], "",
-                                    (string)importIndication["Remarks"], (byte)3, false, (short)5, (byte)0).ID = indicationID;
-                                indicationsNew.Sequence.AddSequenceRow(indicationsNew.Indication[0], "Seq. 1", "", (ushort)1, (ushort)0,
-                                    (short)0, (short)0, (short)0,
+                                    (string)importIndication["Remarks"], 3, false, 5, 0).ID = indicationID;
+                                indicationsNew.Sequence.AddSequenceRow(indicationsNew.Indication[0], "Seq. 1", "", 1, 0,
+                                    0, 0, 0,
                                     Convert.ToInt16(importIndication["PressurePh1"]), Convert.ToInt16(importIndication["ShocksPh1"]), Convert.ToInt16(importIndication["FrequencyPh1"]),
-                                    (short)50, (short)9999, (short)35, (byte)0).ID = sequenceID;
+                                    50, 9999, 35, 0).ID = sequenceID;
                                 sequenceID++;
 
                                 //save and empty dataset
@@ -778,11 +778,11 @@ namespace ShockMaster
                             foreach (DataRow importIndication in indicationImport.Tables["Indication"].Rows)
                             {
                                 indicationsNew.Indication.AddIndicationRow((string)importIndication["Name"], "",
-                                    (string)importIndication["Remarks"], (byte)3, false, (short)5, (byte)0).ID = indicationID;
-                                indicationsNew.Sequence.AddSequenceRow(indicationsNew.Indication[0], "Seq. 1", "", (ushort)1, (ushort)0,
-                                    (short)0, (short)0, (short)0,
+                                    (string)importIndication["Remarks"], 3, false, 5, 0).ID = indicationID;
+                                indicationsNew.Sequence.AddSequenceRow(indicationsNew.Indication[0], "Seq. 1", "", 1, 0,
+                                    0, 0, 0,
                                     Convert.ToInt16(importIndication["PressurePh1"]), Convert.ToInt16(importIndication["ShocksPh1"]), Convert.ToInt16(importIndication["FrequencyPh1"]),
-                                    (short)50, (short)9999, (short)35, (byte)0).ID = sequenceID;
+                                    50, 9999, 35, 0).ID = sequenceID;
                                 sequenceID++;
 
                                 //save and empty dataset
@@ -860,7 +860,7 @@ namespace ShockMaster
                                 foreach (Indications_V4.IndicationRow importIndication in indicationImport.Indication)
                                 {
                                     indicationsNew.Indication.AddIndicationRow(importIndication.Name, importIndication.MusclePicPath,
-                                        importIndication.Remarks, (byte)3, false, (short)6, (byte)0).ID = indicationID;
+                                        importIndication.Remarks, 3, false, 6, 0).ID = indicationID;
                                     for (int i = 0; i < indicationImport.Indication.FindByID(importIndication.ID).GetSequenceRows().Length; i++)
                                     {
                                         Indications_V4.SequenceRow importSequence = indicationImport.Indication.FindByID(importIndication.ID).GetSequenceRows()[i];
@@ -868,7 +868,7 @@ namespace ShockMaster
                                             importSequence.Applicator1, importSequence.Applicator2,
                                             importSequence.Pressure_Min, importSequence.Shocks_Min, importSequence.Frequency_Min,
                                             importSequence.Pressure_Default, importSequence.Shocks_Default, importSequence.Frequency_Default,
-                                            importSequence.Pressure_Max, importSequence.Shocks_Max, importSequence.Frequency_Max, (byte)0).ID = sequenceID;
+                                            importSequence.Pressure_Max, importSequence.Shocks_Max, importSequence.Frequency_Max, 0).ID = sequenceID;
                                         for (int k = 0; k < importSequence.GetTreatmentPicRows().Length; k++)
                                         {
                                             indicationsNew.TreatmentPic.AddTreatmentPicRow(treatmentPicID, indicationsNew.Sequence[i],

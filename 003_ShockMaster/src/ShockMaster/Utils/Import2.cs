@@ -33,26 +33,26 @@ namespace ShockMaster
 		public void GetFilesList(string strPath)
 		{
 			DirectoryInfo mydir=new DirectoryInfo(strPath);
-			FileInfo[] ParentDir=mydir.GetFiles();
-			FileCount=ParentDir.Length;
+			FileInfo[] files=mydir.GetFiles();
+			FileCount=files.Length;
 
-			DirectoryInfo[] ChildDir=mydir.GetDirectories();
+			DirectoryInfo[] childDirs=mydir.GetDirectories();
 
-			for(int i=0; i<ChildDir.Length; i++)
-				this.GetChildDetails(ChildDir[i].FullName);
+			for(int i=0; i<childDirs.Length; i++)
+				this.GetChildDetails(childDirs[i].FullName);
 
 		}
 
 		public void GetChildDetails(string strPath)
 		{
 			DirectoryInfo mydir=new DirectoryInfo(strPath);
-			FileInfo[] ParentDir=mydir.GetFiles();
-			FileCount+=ParentDir.Length;
+			FileInfo[] files=mydir.GetFiles();
+			FileCount+=files.Length;
 
-			DirectoryInfo[] ChildDir=mydir.GetDirectories();
+			DirectoryInfo[] childDirs=mydir.GetDirectories();
 
-			for(int i=0; i<ChildDir.Length; i++)
-				this.GetChildDetails(ChildDir[i].FullName);
+			for(int i=0; i<childDirs.Length; i++)
+				this.GetChildDetails(childDirs[i].FullName);
 				
 		}
 
@@ -74,17 +74,17 @@ namespace ShockMaster
 		{
 			// Delete all subdirectories and
 			// their contained elements and the subdirectories themselves
-			string[] children =	Directory.GetDirectories(dir);	//files in curr folder
+			string[] children =	Directory.GetDirectories(dir);	//subfolders of the current folder
 			if (children.Length == 0)
 			{
 				// No subdirectories: delete the files of this directory
-				string[] files0 = Directory.GetFiles(dir);
-				for (int j = 0; j < files0.Length; ++j)
+				string[] dirFiles = Directory.GetFiles(dir);
+				for (int j = 0; j < dirFiles.Length; ++j)
 				{
 					try
 					{
-						EnableFileAccess(files0[j]);
-						File.Delete(files0[j]);
+						EnableFileAccess(dirFiles[j]);
+						File.Delete(dirFiles[j]);
 					}
 					catch (IOException)
 					{
@@ -96,15 +96,15 @@ namespace ShockMaster
 			{
 
 				// First, delete all files in this directory
-				string[] files = Directory.GetFiles(children[i]);
-				string[] files1 = Directory.GetFiles(dir);
+				string[] childFiles = Directory.GetFiles(children[i]);
+				string[] dirFiles = Directory.GetFiles(dir);
 
-				for(int j=0;j<files1.Length;++j)
+				for(int j=0;j<dirFiles.Length;++j)
 				{
 					try
 					{
-						EnableFileAccess(files1[j]);
-						File.Delete( files1[j] );
+						EnableFileAccess(dirFiles[j]);
+						File.Delete( dirFiles[j] );
 					}
 					catch(IOException)
 					{
@@ -114,12 +114,12 @@ namespace ShockMaster
 
 				}
 				//Delete all files in subfolder
-				for (int j=0; j < files.Length; j++)
+				for (int j=0; j < childFiles.Length; j++)
 				{
 					try
 					{
-						EnableFileAccess(files[j]);
-						File.Delete( files[j] );
+						EnableFileAccess(childFiles[j]);
+						File.Delete( childFiles[j] );
 					}
 					catch(IOException)
 					{

@@ -33,12 +33,12 @@ namespace ShockMaster.Screens.Body
             InitializeComponents();
 
             TextItem item;
-            foreach (Indications.IndicationRow flash in XmlData.XMLMergedIndications.Indication.Rows)
+            foreach (Indications.IndicationRow indication in XmlData.XMLMergedIndications.Indication.Rows)
             {
-                if (flash.BodyAreaNamed == area)
+                if (indication.BodyAreaNamed == area)
                 {
-                    item = new TextItem(flash.Name);
-                    item.Object = flash;
+                    item = new TextItem(indication.Name);
+                    item.Object = indication;
                     item.Control.DoubleClick += new MouseEventHandler(ListItem_DoubleClick);
                     m_list.Add(item);
                 }

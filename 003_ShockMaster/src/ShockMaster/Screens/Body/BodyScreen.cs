@@ -14,7 +14,7 @@ namespace ShockMaster.Screens.Body
         private GButton[] m_areaButton;
         private GButton m_backButton;
         private GText[] m_areaText;
-        private bool goToPatientTreatment;
+        private bool m_goToPatientTreatment;
         private int[] m_cords;
         private string[] m_labels;
         private BodyAreaIndication[] m_areas;
@@ -37,7 +37,7 @@ namespace ShockMaster.Screens.Body
 
         private void InitializeComponents()
         {
-            m_body.Image = (Image) Bitmaps.BodyArea();
+            m_body.Image = Bitmaps.BodyArea();
             m_body.X = (Application.Style.MainScreen.Width - m_body.Width) / 2;
             m_body.Y = (Application.Style.MainScreen.Height - m_body.Height) / 2;
             Add(m_body);
@@ -94,8 +94,8 @@ namespace ShockMaster.Screens.Body
 
         private void BodyArea_Click(object sender, MouseEventArgs e)
         {
-            GButton obj = (GButton) sender;
-            BodyAreaIndication area = (BodyAreaIndication) obj.Object;
+            GButton button = (GButton) sender;
+            BodyAreaIndication area = (BodyAreaIndication) button.Object;
             BodyPanel p = new BodyPanel(area, Master);
             for (int i = 0; i < m_areas.Length; i++)
             {
@@ -114,7 +114,7 @@ namespace ShockMaster.Screens.Body
             BodyPanel p = (BodyPanel)sender;
             XmlData.XMLMergedIndications.SelectedIndication = p.SelectedItem;
             p.Hide();
-            if (goToPatientTreatment)
+            if (m_goToPatientTreatment)
             {
                 MainScreen.TreatmentScreen.ShowPatientTreatment();
                 return;
@@ -155,7 +155,7 @@ namespace ShockMaster.Screens.Body
         public void ShowPatientLibrary()
         {
             base.Show();
-            goToPatientTreatment = true;
+            m_goToPatientTreatment = true;
             m_backButton.Visible = true;
             MainScreen.NavBar.HomeButton.Visible = false;
             MainScreen.NavBar.Title = XmlData.SelectedLanguage.Patient_txt;
@@ -166,7 +166,7 @@ namespace ShockMaster.Screens.Body
             base.Show();
             MainScreen.NavBar.HomeButton.Visible = true;
             MainScreen.NavBar.Title = XmlData.SelectedLanguage.Body_Area;
-            goToPatientTreatment = false;
+            m_goToPatientTreatment = false;
             m_backButton.Visible = false;
         }
 

@@ -31,11 +31,11 @@ namespace ShockMaster.Screens.Controls
 		private void InitializeComponents()
 		{
 			// Home Button
-			GButtonStyle hombs = new GButtonStyle();
-			hombs.NormalImage = Bitmaps.MainPDB.GetImage("NavHome", Bitmaps.ButtonState.Normal);
-			hombs.ClickedImage = Bitmaps.MainPDB.GetImage("NavHome", Bitmaps.ButtonState.Pressed);
-			hombs.DisabledImage = Bitmaps.MainPDB.GetImage("NavHome", Bitmaps.ButtonState.Disabled);
-			m_homeButton = new GButton(hombs);
+			GButtonStyle homeBs = new GButtonStyle();
+			homeBs.NormalImage = Bitmaps.MainPDB.GetImage("NavHome", Bitmaps.ButtonState.Normal);
+			homeBs.ClickedImage = Bitmaps.MainPDB.GetImage("NavHome", Bitmaps.ButtonState.Pressed);
+			homeBs.DisabledImage = Bitmaps.MainPDB.GetImage("NavHome", Bitmaps.ButtonState.Disabled);
+			m_homeButton = new GButton(homeBs);
 			m_homeButton.Location = new Point(0, 0);
 			m_homeButton.PushButton = true;
 			m_homeButton.Click += new MouseEventHandler(Button_Click);
@@ -43,11 +43,11 @@ namespace ShockMaster.Screens.Controls
 			Add(m_homeButton);
 			
 			// Save Button
-			GButtonStyle savebs = new GButtonStyle();
-			savebs.NormalImage = Bitmaps.MainPDB.GetImage("NavSave", Bitmaps.ButtonState.Normal);
-			savebs.ClickedImage = Bitmaps.MainPDB.GetImage("NavSave", Bitmaps.ButtonState.Pressed);
-			savebs.DisabledImage = Bitmaps.MainPDB.GetImage("NavSave", Bitmaps.ButtonState.Disabled);
-			m_saveButton = new GButton(savebs);
+			GButtonStyle saveBs = new GButtonStyle();
+			saveBs.NormalImage = Bitmaps.MainPDB.GetImage("NavSave", Bitmaps.ButtonState.Normal);
+			saveBs.ClickedImage = Bitmaps.MainPDB.GetImage("NavSave", Bitmaps.ButtonState.Pressed);
+			saveBs.DisabledImage = Bitmaps.MainPDB.GetImage("NavSave", Bitmaps.ButtonState.Disabled);
+			m_saveButton = new GButton(saveBs);
 			m_saveButton.Left = m_homeButton.Right;
 			m_saveButton.Visible = false;
 			m_saveButton.PushButton = true;
@@ -115,11 +115,11 @@ namespace ShockMaster.Screens.Controls
 			Add(m_filterButton);
 
 			// Archive Button
-			GButtonStyle bs = new GButtonStyle();
-			bs.NormalImage = Bitmaps.MainPDB.GetImage("NavArchive", Bitmaps.ButtonState.Normal);
-			bs.ClickedImage = Bitmaps.MainPDB.GetImage("NavArchive", Bitmaps.ButtonState.Pressed);
-			bs.DisabledImage = Bitmaps.MainPDB.GetImage("NavArchive", Bitmaps.ButtonState.Disabled);
-            m_archiveButton = new GButton(bs);
+			GButtonStyle archiveBs = new GButtonStyle();
+			archiveBs.NormalImage = Bitmaps.MainPDB.GetImage("NavArchive", Bitmaps.ButtonState.Normal);
+			archiveBs.ClickedImage = Bitmaps.MainPDB.GetImage("NavArchive", Bitmaps.ButtonState.Pressed);
+			archiveBs.DisabledImage = Bitmaps.MainPDB.GetImage("NavArchive", Bitmaps.ButtonState.Disabled);
+            m_archiveButton = new GButton(archiveBs);
 			m_archiveButton.Right = m_filterButton.Left;
 			m_archiveButton.VisibleChanged += new EventHandler(Button_VisibleChanged);
 			m_archiveButton.LongClick += new MouseEventHandler(Button_LongClick);
@@ -219,7 +219,7 @@ namespace ShockMaster.Screens.Controls
 			Filter, Search,	Settings, Info,
 		}
 		public delegate void ClickedHandler(Navbar obj, Button button);
-		public event ClickedHandler Click;
+		public new event ClickedHandler Click;
 		
 		private void Button_Click(object sender, MouseEventArgs e)
 		{

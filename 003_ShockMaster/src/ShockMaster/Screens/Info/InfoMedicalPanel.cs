@@ -35,7 +35,7 @@ namespace ShockMaster.Screens.Info
 			m_cancel.X = (this.Width - m_cancel.Width)/2;
 			m_cancel.Y = this.Height - 10 - m_cancel.Height;
 			m_cancel.PushButton = true;
-			m_cancel.Click += new MouseEventHandler(m_ok_Click);
+			m_cancel.Click += new MouseEventHandler(m_cancel_Click);
 			this.Add(m_cancel);
 
 			m_info.Location = new Point(10, HeaderHeight+10);
@@ -47,7 +47,7 @@ namespace ShockMaster.Screens.Info
 			this.Add(m_info);					
 		}
 
-		private void m_ok_Click(Object sender, MouseEventArgs e)
+		private void m_cancel_Click(Object sender, MouseEventArgs e)
 		{
 			this.Hide();
 		}

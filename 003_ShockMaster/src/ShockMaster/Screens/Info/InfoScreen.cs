@@ -436,10 +436,10 @@ namespace ShockMaster.Screens.Info
 		
 		void m_anatomicalBodyArea_Click(object sender, MouseEventArgs e)
 		{
-			GCanvas sender_canvas = (GCanvas)sender;
-			BodyAreaRow bodyArea = (BodyAreaRow)((GControl)sender_canvas).Object;
-			InfoAnatomicalBodyAreaPanel m_panel = new InfoAnatomicalBodyAreaPanel(bodyArea,this.Master);
-			m_panel.Show();
+			GCanvas canvas = (GCanvas)sender;
+			BodyAreaRow bodyArea = (BodyAreaRow)canvas.Object;
+			InfoAnatomicalBodyAreaPanel panel = new InfoAnatomicalBodyAreaPanel(bodyArea,this.Master);
+			panel.Show();
 		}
 		
 		private void InitializeContraPanel()

@@ -243,21 +243,21 @@ namespace ShockMaster.Screens.Library
 			x = 10;
 			y += pressure.Height + 10;
 			int sequenceCount = 1;
-            GText m_labelSequence;
+            GText labelSequence;
 
 
             foreach (SequenceRow sequence in m_indication.GetSequenceRows())
             {
 				x = 10;
 				
-                m_labelSequence = new GText(XmlData.SelectedLanguage.Sequence + " " + sequenceCount, 120, 30);
-                m_labelSequence.Font = Globals.Font_Size_1;
-                m_labelSequence.ForeColor = Application.Style.BackGrndColor4;
-                m_labelSequence.TextAlignment = GContentAlignment.MiddleRight;
-                m_labelSequence.X = x;
-                m_labelSequence.Y = y;
-				m_customCanvas1.Add(m_labelSequence);
-                x += m_labelSequence.Width + 10;
+                labelSequence = new GText(XmlData.SelectedLanguage.Sequence + " " + sequenceCount, 120, 30);
+                labelSequence.Font = Globals.Font_Size_1;
+                labelSequence.ForeColor = Application.Style.BackGrndColor4;
+                labelSequence.TextAlignment = GContentAlignment.MiddleRight;
+                labelSequence.X = x;
+                labelSequence.Y = y;
+				m_customCanvas1.Add(labelSequence);
+                x += labelSequence.Width + 10;
 				double pressureVal = sequence.Pressure_Default / 10.0;
 				string pressureString = pressureVal.ToString("N1", Globals.CurrentCulture) + " " + XmlData.SelectedLanguage.Bar_txt;
 				GText valPress = new GText(pressureString, 100, 30);
@@ -280,8 +280,8 @@ namespace ShockMaster.Screens.Library
 				m_customCanvas1.Add(valShocks);
                 x += valShocks.Width + 10;
 
-				double freqIndex = sequence.Frequency_Default / 10.0;
-				string freqString = freqIndex.ToString("N1", Globals.CurrentCulture) + " " + XmlData.SelectedLanguage.Hz_txt;
+				double freqVal = sequence.Frequency_Default / 10.0;
+				string freqString = freqVal.ToString("N1", Globals.CurrentCulture) + " " + XmlData.SelectedLanguage.Hz_txt;
 				GText valFreq = new GText(freqString, 100, 30);
 				valFreq.Font = Globals.Font_Size_1;
 				valFreq.ForeColor = Application.Style.BackGrndColor4;
@@ -440,9 +440,9 @@ namespace ShockMaster.Screens.Library
 			DrawApplicators(m_indication.SelectedSequence.Applicator1, m_indication.SelectedSequence.Applicator2);
 			m_sequenceText.ScrollUp();
 			m_sequenceText.Text = m_indication.SelectedSequence.Info;
-			double pressure = (double) m_indication.SelectedSequence.Pressure_Default / (double) 10;
+			double pressure = (double) m_indication.SelectedSequence.Pressure_Default / 10;
 			uint shocks = (uint)m_indication.SelectedSequence.Shocks_Default;
-			double frequency = (double) m_indication.SelectedSequence.Frequency_Default / (double) 10;
+			double frequency = (double) m_indication.SelectedSequence.Frequency_Default / 10;
 			m_pressureField.Text = pressure.ToString("N1", Globals.CurrentCulture) + " " + XmlData.SelectedLanguage.Bar_txt;
 			m_shocksField.Text = shocks.ToString("N0", Globals.CurrentCulture);
 			m_frequencyField.Text = frequency.ToString("N1", Globals.CurrentCulture) + " " + XmlData.SelectedLanguage.Hz_txt;

@@ -15,7 +15,7 @@ namespace ShockMaster.Screens.Library
         private Indications               m_indications;
         private Indications.IndicationRow m_editIndication;
         private IndicationFilter          m_filter;
-        private bool goToPatientTreatment;
+        private bool m_goToPatientTreatment;
 
         public LibraryListScreen(MainScreen Main)
             : base(Main)
@@ -91,7 +91,7 @@ namespace ShockMaster.Screens.Library
             MainScreen.NavBar.ArchiveButton.Visible = false;
             MainScreen.NavBar.ArchiveButton.State = false;
 
-			goToPatientTreatment = true;
+			m_goToPatientTreatment = true;
 		}	
 
 		private void LibraryEditScreen_NewOkClicked(object sender, EventArgs e)
@@ -173,8 +173,8 @@ namespace ShockMaster.Screens.Library
 				XmlData.XMLArchivedIndications.Sequence.AddSequenceRow(archivedRow, 
 				                                   sequence.Name,
 				                                   sequence.Info,
-				                                   (ushort)sequence.Applicator1,
-				                                   (ushort)sequence.Applicator2,
+				                                   sequence.Applicator1,
+				                                   sequence.Applicator2,
 				                                   sequence.Pressure_Min,
 				                                   sequence.Shocks_Min,
 				                                   sequence.Frequency_Min,
@@ -209,8 +209,8 @@ namespace ShockMaster.Screens.Library
                 XmlData.XMLMergedIndications.Sequence.AddSequenceRow(restoredRow,
                                                    sequence.Name,
                                                    sequence.Info,
-                                                   (ushort)sequence.Applicator1,
-                                                   (ushort)sequence.Applicator2,
+                                                   sequence.Applicator1,
+                                                   sequence.Applicator2,
                                                    sequence.Pressure_Min,
                                                    sequence.Shocks_Min,
                                                    sequence.Frequency_Min,
@@ -399,7 +399,7 @@ namespace ShockMaster.Screens.Library
         public override void Show()
         {
             base.Show();
-			goToPatientTreatment = false;
+			m_goToPatientTreatment = false;
 			m_newButton.Enable = true;
 			m_loadButton.Enable = false;
 			m_infoButton.Enable = false;
@@ -550,7 +550,7 @@ namespace ShockMaster.Screens.Library
                 sequence.Pressure = (double)sequenceRows[i].Pressure_Default / 10;
                 sequence.Shocks = (uint)sequenceRows[i].Shocks_Default;
                 sequence.Frequency = (double)sequenceRows[i].Frequency_Default / 10;
-                sequence.Applicator =  (uint)sequenceRows[i].Applicator1;
+                sequence.Applicator =  sequenceRows[i].Applicator1;
 
                 MainScreen.LibraryEditScreen.Sequences.Add(sequence);
             }
@@ -684,7 +684,7 @@ namespace ShockMaster.Screens.Library
 
 		private void GoToTreatment()
 		{
-			if(goToPatientTreatment)
+			if(m_goToPatientTreatment)
 			{
 				MainScreen.TreatmentScreen.ShowPatientTreatment();
 				return;

@@ -416,7 +416,7 @@ namespace ShockMaster.Screens.Patients
         private void m_list20_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Get
-            TreatmentRow indication = (m_list20.SelectedIndex == -1) ? null : (TreatmentRow)m_list20.SelectedItem.Object;
+            TreatmentRow selectedTreatment = (m_list20.SelectedIndex == -1) ? null : (TreatmentRow)m_list20.SelectedItem.Object;
 
             // Clear
             m_list21.Clear();
@@ -425,7 +425,7 @@ namespace ShockMaster.Screens.Patients
             // Fill treatment
             foreach(TreatmentRow treatmentRow in m_patient.GetTreatmentRows())
             {
-                if (indication != null && treatmentRow.Name == indication.Name && treatmentRow.LeftSide == indication.LeftSide)
+                if (selectedTreatment != null && treatmentRow.Name == selectedTreatment.Name && treatmentRow.LeftSide == selectedTreatment.LeftSide)
                 {
                     // Info
                     String info = "" + treatmentRow.Date.Day + "-" + treatmentRow.Date.Month + "-" + treatmentRow.Date.Year + "    " + treatmentRow.Date.ToString("HH:mm") + "    " + XmlData.SelectedLanguage.VasScore_txt + ": " + treatmentRow.Vas;
@@ -436,7 +436,7 @@ namespace ShockMaster.Screens.Patients
                     item.Control.Object = treatmentRow;
                     item.Control.DoubleClick += new MouseEventHandler(m_listItem21_DoubleClick);
                     m_list21.Add(item);
-                    m_chart22.YValues.Add((int)treatmentRow.Vas);
+                    m_chart22.YValues.Add(treatmentRow.Vas);
                 }
             }
 

@@ -322,19 +322,19 @@ namespace ShockMaster.Screens.Settings
 
 			GVSlider	vslider	= new GVSlider(Application.Style.VSliderStyle);
 
-			GListView list2								= new GListView();
-			list2.Size									= new Size(m_languagePanel.Width - vslider.Width, Application.Style.MainScreen.Height);
-			list2.Location								= new Point(0, 0);
-			list2.BorderColor							= Application.Style.BackGrndColor4;
-			list2.BorderStyle							= BorderStyle.FixedSingle;
-			list2.SelectedIndexChanged					+= new EventHandler(m_settingList_SelectedIndexChanged);
-			m_languagePanel.Add(list2);
+			GListView languageList								= new GListView();
+			languageList.Size									= new Size(m_languagePanel.Width - vslider.Width, Application.Style.MainScreen.Height);
+			languageList.Location								= new Point(0, 0);
+			languageList.BorderColor							= Application.Style.BackGrndColor4;
+			languageList.BorderStyle							= BorderStyle.FixedSingle;
+			languageList.SelectedIndexChanged					+= new EventHandler(m_settingList_SelectedIndexChanged);
+			m_languagePanel.Add(languageList);
 
 			vslider.Location							= new Point(m_languagePanel.Width - vslider.Width, 0);
 			vslider.SetHeight(Application.Style.MainScreen.Height);
 			m_languagePanel.Add(vslider);
 
-			list2.SliderControl							= vslider;
+			languageList.SliderControl							= vslider;
 
 			for (int idx = 0; idx < XmlData.XMLLanguageStrings.String.Rows.Count; idx++)
 			{
@@ -343,7 +343,7 @@ namespace ShockMaster.Screens.Settings
 				TextItem item							= new TextItem(stringRow.Lang_Name);
 				item.Control.Click						+= new MouseEventHandler(LanguageItem_Click);
 				item.Control.Object						= stringRow;
-				list2.Add(item);
+				languageList.Add(item);
 
 				if(stringRow.ID == 14)	// hack for Mandarin Chinese
 				{
@@ -353,7 +353,7 @@ namespace ShockMaster.Screens.Settings
 				{
 					((TextItemLayout)item.Control).Font		= new Font("meiryo", 18, FontStyle.Bold);
 				}
-				if (stringRow.ID == Convert.ToInt32(XmlData.XMLParameters.Params[0].LanguageID))
+				if (stringRow.ID == XmlData.XMLParameters.Params[0].LanguageID)
 				{
 					item.Selected						= true;
 				}
@@ -596,13 +596,13 @@ namespace ShockMaster.Screens.Settings
 			right							= 0;
 			top								= 0;
 
-			GText	label					= new GText(XmlData.SelectedLanguage.Black_Handpiece_txt, m_hpCounterPanel.Width, 30);
-			label.Location					= new Point(right, top);
-			label.Font						= Globals.Font_Size_2;
-			label.ForeColor					= Application.Style.BackGrndColor4;
-			label.TextAlignment				= GContentAlignment.MiddleLeft;
-			m_hpCounterPanel.Add(label);
-			top								+= label.Height + 10;
+			GText	blackLabel					= new GText(XmlData.SelectedLanguage.Black_Handpiece_txt, m_hpCounterPanel.Width, 30);
+			blackLabel.Location					= new Point(right, top);
+			blackLabel.Font						= Globals.Font_Size_2;
+			blackLabel.ForeColor					= Application.Style.BackGrndColor4;
+			blackLabel.TextAlignment				= GContentAlignment.MiddleLeft;
+			m_hpCounterPanel.Add(blackLabel);
+			top								+= blackLabel.Height + 10;
 
 			m_blackCounterValue.Size		= new Size(m_hpCounterPanel.Width, 30);
 			m_blackCounterValue.X			= right;
@@ -627,13 +627,13 @@ namespace ShockMaster.Screens.Settings
 			right							= left;
 			top								+= m_blackResetButton.Height + 30;
 
-			GText	label2					= new GText(XmlData.SelectedLanguage.HP_VActorCounter_txt, m_hpCounterPanel.Width, 30);
-			label2.Location					= new Point(0, top);
-			label2.Font						= Globals.Font_Size_2;
-			label2.ForeColor				= Application.Style.BackGrndColor4;
-			label2.TextAlignment			= GContentAlignment.MiddleLeft;
-			m_hpCounterPanel.Add(label2);
-			top								+= label2.Height + 10;
+			GText	vactorLabel					= new GText(XmlData.SelectedLanguage.HP_VActorCounter_txt, m_hpCounterPanel.Width, 30);
+			vactorLabel.Location					= new Point(0, top);
+			vactorLabel.Font						= Globals.Font_Size_2;
+			vactorLabel.ForeColor				= Application.Style.BackGrndColor4;
+			vactorLabel.TextAlignment			= GContentAlignment.MiddleLeft;
+			m_hpCounterPanel.Add(vactorLabel);
+			top								+= vactorLabel.Height + 10;
 
 			m_vactorCounterValue.Size		= new Size(m_hpCounterPanel.Width, 30);
 			m_vactorCounterValue.X			= right;
@@ -766,12 +766,12 @@ namespace ShockMaster.Screens.Settings
 			this.Add(m_patientDataPanel);
 
 			int x							= (m_patientDataPanel.Width- 150) / 2;
-			int x2							= x;
+			int buttonX							= x;
 
 			int yOffset						= (m_patientDataPanel.Height - 100) / 5;
 			int y							= yOffset;
 
-			x								= ((Bitmap)(Bitmaps.Import())).Width;
+			x								= Bitmaps.Import().Width;
 			x								= (m_patientDataPanel.Width - x) / 2;
 
 			GPictureBox		impBox			= new GPictureBox();
@@ -789,7 +789,7 @@ namespace ShockMaster.Screens.Settings
 			m_patientImportStatus.Object	= 0;
 			m_patientDataPanel.Add(m_patientImportStatus);
 
-			x								= x2;
+			x								= buttonX;
 			y								+= yOffset;
 
 			m_patientImport.Style			= m_buttonStyle;
@@ -802,7 +802,7 @@ namespace ShockMaster.Screens.Settings
 			m_patientImport.Click			+= new MouseEventHandler(PatientImport_Click);
 			m_patientDataPanel.Add(m_patientImport);
 
-			x								= ((Bitmap)(Bitmaps.Export())).Width;
+			x								= Bitmaps.Export().Width;
 			x								= (m_patientDataPanel.Width - x) / 2;
 			y								+= 50 + yOffset;
 
@@ -821,7 +821,7 @@ namespace ShockMaster.Screens.Settings
 			m_patientExportStatus.Object	= 0;
 			m_patientDataPanel.Add(m_patientExportStatus);
 
-			x								= x2;
+			x								= buttonX;
 			y								+= yOffset;
 
 			m_patientExport.Style			= m_buttonStyle;

@@ -109,11 +109,11 @@ namespace ShockMaster.Screens.Treatment
             {
                 ApplicatorRow row = XmlData.XMLTreatment.Applicator[i];
                 
-                string temp1 = row.Applicator1PicPath;                                
-                Bitmap normalBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + temp1, true), size);                 
+                string normalPicPath = row.Applicator1PicPath;                                
+                Bitmap normalBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + normalPicPath, true), size);                 
 
-                string temp3 = row.Applicator1PicPath.Split('_')[0] + "_blue.jpg";                
-                Bitmap clickedBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + temp3, true), size);                                
+                string clickedPicPath = row.Applicator1PicPath.Split('_')[0] + "_blue.jpg";                
+                Bitmap clickedBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + clickedPicPath, true), size);                                
                                 
                 IconButtonStyle style = new IconButtonStyle();
                 style.NormalForeColor = Application.Style.BackGrndColor4;
@@ -142,11 +142,11 @@ namespace ShockMaster.Screens.Treatment
             {
                 ApplicatorRow row = XmlData.XMLTreatment.Applicator[i];
 
-                string temp1 = row.Applicator1PicPath;
-                Bitmap normalBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + temp1, true), size);
+                string normalPicPath = row.Applicator1PicPath;
+                Bitmap normalBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + normalPicPath, true), size);
 
-                string temp3 = row.Applicator1PicPath.Split('_')[0] + "_blue.jpg";                
-                Bitmap clickedBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + temp3, true), size);
+                string clickedPicPath = row.Applicator1PicPath.Split('_')[0] + "_blue.jpg";                
+                Bitmap clickedBitmap = Bitmaps.ScalePictureWidth(Bitmaps.LoadPictureFromDisk(Globals.ApplicatorsDir + clickedPicPath, true), size);
                                
                 IconButtonStyle style = new IconButtonStyle();
                 style.NormalForeColor = Application.Style.BackGrndColor4;
@@ -398,7 +398,7 @@ namespace ShockMaster.Screens.Treatment
                 return;
             }
            
-            int temp = pressure + this.m_vasScorePressureCompensate;
+            int compensatedPressure = pressure + this.m_vasScorePressureCompensate;
             int pMin = ShockwaveModule.Pressure_Standard_Min;
             int pMax = ShockwaveModule.Pressure_Standard_Max;            
             
@@ -421,14 +421,14 @@ namespace ShockMaster.Screens.Treatment
                     pMin = ShockwaveModule.Pressure_Vactor_Min;
                     break;                
             }
-            if (temp < pMin) { temp = pMin; }
-            else if (temp > pMax) { temp = pMax; }           
-            ShockwaveModule.Set_Pressure = (byte)temp;
+            if (compensatedPressure < pMin) { compensatedPressure = pMin; }
+            else if (compensatedPressure > pMax) { compensatedPressure = pMax; }           
+            ShockwaveModule.Set_Pressure = (byte)compensatedPressure;
             
-            int temp2 = shocks + this.m_vasScoreShockCompensate;
-            if (temp2 <= 400) { temp2 = 400; }
-            else if (temp2 > ShockwaveModule.Set_Shocks_Max) { temp2 = ShockwaveModule.Set_Shocks_Max; }
-            ShockwaveModule.Set_Shocks = temp2;
+            int compensatedShocks = shocks + this.m_vasScoreShockCompensate;
+            if (compensatedShocks <= 400) { compensatedShocks = 400; }
+            else if (compensatedShocks > ShockwaveModule.Set_Shocks_Max) { compensatedShocks = ShockwaveModule.Set_Shocks_Max; }
+            ShockwaveModule.Set_Shocks = compensatedShocks;
             
             ShockwaveModule.Set_Frequency = frequency;
             ShockwaveModule.HpRestriction = hpRestriction;
