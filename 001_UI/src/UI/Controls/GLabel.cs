@@ -39,13 +39,11 @@ namespace GLib.UI
 		public override void OnPaint(System.Windows.Forms.PaintEventArgs e) 
 		{
 			Graphics g = e.Graphics;
+			using(SolidBrush backBrush = new SolidBrush(m_backColor)) g.FillRectangle(backBrush, PaintArea);
+			if(m_text != null)
 			{
-				using(SolidBrush backBrush = new SolidBrush(m_backColor)) g.FillRectangle(backBrush, PaintArea);
-				if(m_text != null)
-				{
-					SizeF strSize = g.MeasureString(m_font.Name, m_font);
-					using(SolidBrush foreBrush = new SolidBrush(m_foreColor)) g.DrawString(m_text, m_font, foreBrush, PaintArea.X, PaintArea.Y + (PaintArea.Height - strSize.Height)/2);
-				}
+				SizeF strSize = g.MeasureString(m_font.Name, m_font);
+				using(SolidBrush foreBrush = new SolidBrush(m_foreColor)) g.DrawString(m_text, m_font, foreBrush, PaintArea.X, PaintArea.Y + (PaintArea.Height - strSize.Height)/2);
 			}
 		}
 
