@@ -219,30 +219,6 @@ namespace ShockMaster.Datafiles {
                 this.EndInit();
             }
             
-            private StringRowChangeEventHandler dj {
-                get {
-                    return this.StringRowChanging;
-                }
-            }
-            
-            private StringRowChangeEventHandler dk {
-                get {
-                    return this.StringRowChanged;
-                }
-            }
-            
-            private StringRowChangeEventHandler dl {
-                get {
-                    return this.StringRowDeleting;
-                }
-            }
-            
-            private StringRowChangeEventHandler dm {
-                get {
-                    return this.StringRowDeleted;
-                }
-            }
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public global::System.Data.DataColumn IDColumn {
                 get {

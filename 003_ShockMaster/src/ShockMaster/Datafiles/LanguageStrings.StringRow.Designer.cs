@@ -29,32 +29,32 @@ namespace ShockMaster.Datafiles {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.dk != null)) {
-                    this.dk(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
+                if ((this.StringRowChanged != null)) {
+                    this.StringRowChanged(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.dj != null)) {
-                    this.dj(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
+                if ((this.StringRowChanging != null)) {
+                    this.StringRowChanging(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.dm != null)) {
-                    this.dm(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
+                if ((this.StringRowDeleted != null)) {
+                    this.StringRowDeleted(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.dl != null)) {
-                    this.dl(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
+                if ((this.StringRowDeleting != null)) {
+                    this.StringRowDeleting(this, new StringRowChangeEvent(((StringRow)(e.Row)), e.Action));
                 }
             }
             
